@@ -1,0 +1,826 @@
+using System;
+using UnityEngine;
+
+public partial class GameScreen : ViewBase, IMessenger
+{
+    public bool ShouldBlockInput()
+    {
+        if (!IsMenuVisible && !IsFollowingTarget && !IsZoneMode && !IsChatLocked && !IsBattleActive && !IsRaidActive && !IsEventActive && !IsGuildOpen && !IsRankingOpen
+                && !IsPartyOpen && !IsSkillOpen && !IsItemOpen && !IsQuestOpen && !IsFriendOpen && !IsMailListOpen && !IsTutorialOpen && !IsRewardOpen && !IsTimerActive
+                && !IsScoreOpen && !IsAlertOpen && !IsBannerOpen && !IsHelpOpen && !IsSettingsOpen && !IsLoading && !IsConnecting && !IsReconnecting && !IsPendingClose)
+            return IsReady;
+        return true;
+    }
+
+    public static void PositionPopup(int a, int b)
+    {
+        if (global::GameState.bmm == 128 || global::GameState.bmn <= 208)
+        {
+            a = 126;
+            b = 160;
+        }
+        ViewMode = 0;
+        PopupWidth = a;
+        PopupHeight = b;
+        PopupX = DefaultX - a / 2;
+        PopupY = DefaultY - b / 2;
+        if (global::GameState.blj && !IsPopupActive && !IsDialogOpen && !IsSoundMuted && !IsDragging && !IsTradeOpen && !IsShopOpen && !IsMailOpen && !IsPaused && !IsCenterLocked)
+        {
+            if (global::GameState.bmn <= 240)
+            {
+                PopupY -= 10;
+            }
+            if (global::GameState.blj && !global::GameState.bll && global::GameState.bmy is GameScreen)
+            {
+                PopupWidth = 310;
+                PopupX = ScreenWidth / 2 - PopupWidth / 2;
+                if (IsFollowingTarget && CountdownTicks > 0)
+                {
+                    PopupWidth = a;
+                    PopupX = DefaultX - a / 2;
+                }
+            }
+        }
+        if (PopupY < -10)
+        {
+            PopupY = -10;
+        }
+        if (global::GameState.bmn > 208 && PopupY < 0) PopupY = 0;
+        if (global::GameState.bmn == 208)
+        {
+            if (PopupY < 10)
+                PopupY = 10;
+        }
+    }
+
+    public static void ResetScreen()
+    {
+        global::fy.j();
+    }
+
+    public void DrawNameTag(Canvas a, string b, bool c)
+    {
+        int num = ScreenWidth / 2;
+        var extraValue = (global::GameState.bmg % 8 > 3) ? 0 : 2;
+        a.q(global::da.akv);
+        a.afm(num - global::Drawing.ap.s(b) / 2 - 12, PopupY + 4, global::Drawing.ap.s(b) + 22, 24, 6, 6);
+        if ((ViewMode == 0 || global::GameState.blj) && c)
+        {
+            global::dt.i(a, 989, num - global::Drawing.ap.s(b) / 2 - 15 - 7 - extraValue, PopupY + 16, 2, global::fw.g);
+            global::dt.i(a, 989, num + global::Drawing.ap.s(b) / 2 + 15 + 5 + extraValue, PopupY + 16, 0, global::fw.g);
+        }
+        a.q((ViewMode == 0) ? global::da.akx : global::da.akw);
+        a.aj(num - global::Drawing.ap.s(b) / 2 - 12, PopupY + 4, global::Drawing.ap.s(b) + 22, 24, 6, 6);
+        global::Drawing.ap.h(a, b, num, PopupY + 9, 2);
+    }
+
+    public static int GetCurrentTaskId()
+    {
+        dz taskMaint = global::CharacterInfo.k().taskMaint;
+        int result;
+        if (taskMaint == null)
+        {
+            result = -1;
+        }
+        else
+        {
+            result = TaskIds[global::CharacterInfo.k().taskMaint.index];
+        }
+        return result;
+    }
+
+    public static sbyte GetCurrentTaskType()
+    {
+        dz taskMaint = global::CharacterInfo.k().taskMaint;
+        if (taskMaint == null)
+        {
+            return -1;
+        }
+        if (global::CharacterInfo.k().taskMaint.index > TaskTypes.Length - 1)
+        {
+            return 0;
+        }
+        return (sbyte)TaskTypes[global::CharacterInfo.k().taskMaint.index];
+    }
+
+    public void OnUpdate()
+    {
+    }
+
+    public void Report(string a, string b)
+    {
+        global::fs.h(global::StringTable.a("\0", 58873));
+        if (!IsCenterLocked || global::GameState.blj)
+        {
+            global::eq.d().isShow = false;
+        }
+        if (b.Equals(global::eg.id))
+        {
+            if (TargetInfo.playerID == global::CharacterInfo.k().charID)
+            {
+                return;
+            }
+            global::NetworkClient.a().cw(a, TargetInfo.playerID);
+        }
+        else
+        {
+            if (a.Equals(string.Empty))
+            {
+                return;
+            }
+            global::NetworkClient.a().cd(a);
+        }
+    }
+
+    public void Flush()
+    {
+        if (IsCenterLocked)
+        {
+            IsCenterLocked = false;
+            global::eq.d().center = null;
+        }
+    }
+
+    public void ShowDialog(string a, string b, string c, string d, string e)
+    {
+        IsOpen = true;
+        isLockKey = true;
+        ScrollIndex = 0;
+        PositionPopup(175, 200);
+        textsTitle = d;
+        texts = global::Drawing.af.m(e, PopupWidth - 30);
+        center = null;
+        left = new ButtonInfo(a, 11068, c);
+        right = new ButtonInfo(b, 11069);
+    }
+
+    public void ShowDialogWithCode(string a, string b, short c, string d, string e, string f)
+    {
+        IsOpen = true;
+        isLockKey = true;
+        ScrollIndex = 0;
+        PositionPopup(175, 200);
+        textsTitle = e;
+        texts = global::Drawing.af.m(f, PopupWidth - 30);
+        center = null;
+        ObjectList p = new ObjectList();
+        p.a(string.Concat(string.Empty, c));
+        p.a(d);
+        left = new ButtonInfo(a, 11074);
+        right = new ButtonInfo(b, 11075);
+    }
+
+    public void RefreshZoneView()
+    {
+        global::GameState.bna.aj();
+        global::GameState.bna.at();
+    }
+
+    public void LoadZones(ZoneDataReader a)
+    {
+        if (global::GameState.bna.isShowZone)
+        {
+            global::fa.f();
+        }
+        try
+        {
+            zones = new int[a.b().c()];
+            Points = new int[zones.Length];
+            numPlayer = new int[zones.Length];
+            maxPlayer = new int[zones.Length];
+            rank1 = new int[zones.Length];
+            rankName1 = new string[zones.Length];
+            rank2 = new int[zones.Length];
+            rankName2 = new string[zones.Length];
+            int i = 0;
+            while (i < zones.Length)
+            {
+                zones[i] = a.b().c();
+                Points[i] = a.b().c();
+                numPlayer[i] = a.b().c();
+                maxPlayer[i] = a.b().c();
+                if (a.b().c() == 1)
+                {
+                    rankName1[i] = a.b().o();
+                    rank1[i] = a.b().i();
+                    rankName2[i] = a.b().o();
+                    rank2[i] = a.b().i();
+                }
+                i++;
+            }
+        }
+        catch (Exception ex)
+        {
+            global::b.c(global::StringTable.a("\0", 60969) + ex.ToString());
+        }
+        if (global::GameState.bna.isShowZone)
+        {
+            global::GameState.bna.ak();
+            global::GameState.bna.at();
+        }
+    }
+
+    public void StartCountdown()
+    {
+        CountdownTicks = 3;
+        IsFollowingTarget = true;
+        PositionPopup(175, 200);
+    }
+
+    void ShowZoneOptions()
+    {
+        ObjectList p = new ObjectList();
+        p.a(new ButtonInfo(global::eg.dg[1], 110381));
+        p.a(new ButtonInfo(global::eg.dg[2], 110382));
+        p.a(new ButtonInfo(global::eg.dg[3], 110383));
+        global::GameState.bmz.d(p, 3);
+    }
+
+    public void ShowPopup(string a, ButtonInfo b, ButtonInfo c)
+    {
+        popUpYesNo = new PopupDialog();
+        popUpYesNo.a(a, b, c);
+    }
+
+    public void ShowPlayerPopup(int a, int b, string c, sbyte d)
+    {
+        CharacterInfo ep = this.cr(a);
+        if (ep == null)
+        {
+            return;
+        }
+        if (d == 3)
+        {
+            this.ShowPopup(c, new ButtonInfo(global::eg.ej, 2000, ep), new ButtonInfo(global::eg.du, 2009, ep));
+        }
+        if (d == 4)
+        {
+            this.ShowPopup(c, new ButtonInfo(global::eg.ej, 2005, ep), new ButtonInfo(global::eg.du, 2009, ep));
+        }
+    }
+
+    public void ShowCharacterMenu(int a)
+    {
+        CharacterInfo ep = this.cr(a);
+        if (ep != null)
+        {
+            this.ShowPopup(ep.cName + global::eg.mf, new ButtonInfo(global::eg.ee, 11114, ep), new ButtonInfo(global::eg.ef, 2009, ep));
+        }
+    }
+
+    public void ApplyFlag(int a, sbyte b)
+    {
+        if (FlagList.c() == 0)
+        {
+            global::NetworkClient.a().ee(2, b);
+            global::fs.h(global::StringTable.a("\0", 63058));
+            return;
+        }
+        if (a == global::CharacterInfo.k().charID)
+        {
+            global::fs.h(global::StringTable.a("\0", 59187));
+            if (!global::CharacterInfo.k().dz(b))
+            {
+                global::fs.h(global::StringTable.a("\0", 63728));
+                global::NetworkClient.a().ee(2, b);
+                return;
+            }
+            global::fs.h(global::StringTable.a("\0", 60256));
+            for (int i = 0; i < FlagList.c(); i++)
+            {
+                FlagInfo var = (FlagInfo)FlagList.d(i);
+                if (var != null && var.cflag == b)
+                {
+                    global::fs.h(global::StringTable.a("\0", 63667));
+                    global::CharacterInfo.k().flagImage = var.IDimageFlag;
+                }
+            }
+            return;
+        }
+        else
+        {
+            global::fs.h(global::StringTable.a("\0", 63015));
+            if (this.cr(a) != null)
+            {
+                if (this.cr(a).dz(b))
+                {
+                    global::fs.h(global::StringTable.a("\0", 60256));
+                    for (int i = 0; i < FlagList.c(); i++)
+                    {
+                        FlagInfo var = (FlagInfo)FlagList.d(i);
+                        if (var != null && var.cflag == b)
+                        {
+                            global::fs.h(global::StringTable.a("\0", 63667));
+                            this.cr(a).flagImage = var.IDimageFlag;
+                        }
+                    }
+                    return;
+                }
+                else
+                {
+                    if (!this.cr(a).dz(b))
+                    {
+                        global::fs.h(global::StringTable.a("\0", 63728));
+                        global::NetworkClient.a().ee(2, b);
+                        return;
+                    }
+                }
+            }
+        }
+    }
+
+    public void OnButtonClicked(int a, object obj)
+    {
+        global::b.a(global::StringTable.a("\0", 63604) + a);
+        switch (a)
+        {
+            case 2000:
+            {
+                this.popUpYesNo = null;
+                global::GameState.aw();
+                CharacterInfo ep = (CharacterInfo)obj;
+                if (ep == null)
+                {
+                    global::NetworkClient.a().cq(1, 3, -1);
+                    return;
+                }
+                global::NetworkClient.a().cq(1, 3, ((CharacterInfo)obj).charID);
+                global::NetworkClient.a().au();
+                return;
+            }
+            case 2001:
+            {
+                global::GameState.aw();
+                return;
+            }
+            case 2003:
+            {
+                global::GameState.aw();
+                global::fa.b();
+                global::NetworkClient.a().cq(0, 3, global::CharacterInfo.k().charFocus.charID);
+                return;
+            }
+            case 2004:
+            {
+                global::GameState.aw();
+                global::NetworkClient.a().cq(0, 4, global::CharacterInfo.k().charFocus.charID);
+                return;
+            }
+            case 2005:
+            {
+                global::GameState.aw();
+                this.popUpYesNo = null;
+                CharacterInfo ep2 = (CharacterInfo)obj;
+                if (ep2 == null)
+                {
+                    global::NetworkClient.a().cq(1, 4, -1);
+                    return;
+                }
+                global::NetworkClient.a().cq(1, 4, ((CharacterInfo)obj).charID);
+                return;
+            }
+            case 2006:
+            {
+                global::GameState.aw();
+                global::NetworkClient.a().cq(2, 4, global::CharacterInfo.k().charFocus.charID);
+                return;
+            }
+            case 2007:
+            {
+                global::GameState.aw();
+                global::gc.h.b();
+                return;
+            }
+            case 2009:
+            {
+                this.popUpYesNo = null;
+                return;
+            }
+            case 11111:
+            {
+                if (global::CharacterInfo.k().charFocus == null)
+                {
+                    return;
+                }
+                global::fa.b();
+                if (global::GameState.bna.vPlayerMenu.c() <= 0)
+                {
+                    this.am(global::CharacterInfo.k().charFocus);
+                }
+                global::GameState.bna.t(global::CharacterInfo.k().charFocus);
+                global::GameState.bna.at();
+                global::NetworkClient.a().q(global::CharacterInfo.k().charFocus.charID);
+                global::NetworkClient.a().ep(global::CharacterInfo.k().charFocus.charID);
+                return;
+            }
+            case 11112:
+            {
+                CharacterInfo ep3 = (CharacterInfo)obj;
+                global::NetworkClient.a().o(1, ep3.charID);
+                return;
+            }
+            case 11113:
+            {
+                CharacterInfo ep4 = (CharacterInfo)obj;
+                if (ep4 != null)
+                {
+                    global::NetworkClient.a().h(0, ep4.charID, -1, -1);
+                    return;
+                }
+                return;
+            }
+            case 11114:
+            {
+                this.popUpYesNo = null;
+                global::GameState.aw();
+                CharacterInfo ep5 = (CharacterInfo)obj;
+                if (ep5 == null)
+                {
+                    return;
+                }
+                global::NetworkClient.a().h(1, ep5.charID, -1, -1);
+                return;
+            }
+            case 11115:
+            {
+                if (global::CharacterInfo.k().charFocus == null)
+                {
+                    return;
+                }
+                global::fa.b();
+                global::NetworkClient.a().eq(global::CharacterInfo.k().charFocus.charID, (short)global::CharacterInfo.k().charFocus.menuSelect);
+                return;
+            }
+            case 11120:
+            {
+                object[] array = (object[])obj;
+                ItemSlot item = (ItemSlot)array[0];
+                int num = int.Parse((string)array[1]);
+                for (int i = 0; i < EquipItems.Length; i++)
+                {
+                    if (EquipItems[i] == item)
+                    {
+                        EquipItems[i] = null;
+                    }
+                }
+                EquipItems[num] = item;
+                this.q();
+                return;
+            }
+            case 11121:
+            {
+                object[] array2 = (object[])obj;
+                ItemSlot item2 = (ItemSlot)array2[0];
+                int num2 = int.Parse((string)array2[1]);
+                for (int j = 0; j < BagItems.Length; j++)
+                {
+                    if (BagItems[j] == item2)
+                    {
+                        BagItems[j] = null;
+                    }
+                }
+                BagItems[num2] = item2;
+                this.r();
+                return;
+            }
+            case 12000:
+            {
+                global::NetworkClient.a().ad(1, -1, null);
+                return;
+            }
+            case 12001:
+            {
+                global::GameState.aw();
+                return;
+            }
+            case 12002:
+            {
+                global::GameState.aw();
+                ClanInfo clan = (ClanInfo)obj;
+                global::NetworkClient.a().ac(1, -1, clan.clanID, clan.code);
+                this.popUpYesNo = null;
+                return;
+            }
+            case 12003:
+            {
+                ClanInfo clan2 = (ClanInfo)obj;
+                global::GameState.aw();
+                global::NetworkClient.a().ac(2, -1, clan2.clanID, clan2.code);
+                this.popUpYesNo = null;
+                return;
+            }
+            case 12004:
+            {
+                ItemSlot item3 = (ItemSlot)obj;
+                this.bt(item3, true);
+                global::CharacterInfo.k().ac();
+                return;
+            }
+            default:
+            {
+                switch (a)
+                {
+                    case 11000:
+                    {
+                        this.RefreshZoneView();
+                        return;
+                    }
+                    case 11001:
+                    {
+                        global::CharacterInfo.k().df();
+                        return;
+                    }
+                    case 11002:
+                    {
+                        global::GameState.bna.en();
+                        return;
+                    }
+                    default:
+                    {
+                        switch (a)
+                        {
+                            case 1:
+                            {
+                                global::GameState.aw();
+                                return;
+                            }
+                            case 2:
+                            {
+                                global::GameState.bmz.showMenu = false;
+                                return;
+                            }
+                            case 11057:
+                            {
+                                global::az.r.j();
+                                global::az.p.j();
+                                NpcInfo cx = (NpcInfo)obj;
+                                if (cx.idItem == 0)
+                                {
+                                    global::NetworkClient.a().bj((short)cx.template.npcTemplateId, (sbyte)global::GameState.bmz.menuSelectedItem);
+                                    return;
+                                }
+                                if (global::GameState.bmz.menuSelectedItem == 0)
+                                {
+                                    global::NetworkClient.a().bz(cx.idItem);
+                                    return;
+                                }
+                                return;
+                            }
+                            case 11059:
+                            {
+                                ItemSlot item4 = EquipItems[this.jy];
+                                this.bt(item4, false);
+                                this.center = null;
+                                return;
+                            }
+                            case 110001:
+                            {
+                                global::GameState.bna.aj();
+                                global::GameState.bna.at();
+                                return;
+                            }
+                            case 110004:
+                            {
+                                global::GameState.bmz.showMenu = false;
+                                return;
+                            }
+                            case 110382:
+                            {
+                                global::NetworkClient.a().cb();
+                                return;
+                            }
+                            case 110383:
+                            {
+                                global::NetworkClient.a().cc();
+                                return;
+                            }
+                            case 8002:
+                            {
+                                this.bo(false, true);
+                                global::GameState.@as();
+                                global::GameState.ar();
+                                return;
+                            }
+                            case 11038:
+                            {
+                                this.ShowZoneOptions();
+                                return;
+                            }
+                            case 11067:
+                            {
+                                if (global::fy.bc != SelectedItemId)
+                                {
+                                    global::NetworkClient.a().@as(SelectedItemId, this.indexItemUse);
+                                    global::fa.b();
+                                    return;
+                                }
+                                InventoryPanel.i(global::eg.de, 0);
+                                return;
+                            }
+                            case 110391:
+                            {
+                                global::NetworkClient.a().ac(0, global::CharacterInfo.k().charFocus.charID, -1, -1);
+                                return;
+                            }
+                            case 888351:
+                            {
+                                global::NetworkClient.a().eg(5);
+                                global::GameState.aw();
+                                return;
+                            }
+                        }
+                        break;
+                    }
+                }
+                break;
+            }
+        }
+    }
+
+    static void InitGamePadLayout()
+    {
+        if (GamePadMode == 0)
+        {
+            return;
+        }
+        int num = global::GameState.bmm - 45;
+        ld = num;
+        le = global::GameState.bmn - 45;
+        lh = num;
+        li = le - 45;
+        if (GamePad.isLargeGamePad)
+        {
+            ZoneWidth = GamePad.wZone - 20;
+            LayoutOffset = 35;
+            ButtonLeft = ld - 45;
+        }
+        else
+        {
+            if (GamePad.isMediumGamePad)
+            {
+                ButtonLeft = ld - 45;
+            }
+        }
+    }
+
+    private void UpdateGamePad()
+    {
+        if (GamePadMode == 0)
+        {
+            return;
+        }
+        if (global::CharacterInfo.k().statusMe == 14)
+        {
+            return;
+        }
+        if (global::GameState.ap(ld, le, 40, 40))
+        {
+            global::ViewBase.sz = 5;
+            if (global::GameState.blv)
+            {
+                global::GameState.blq[(!Main.abi) ? 5 : 25] = true;
+                global::GameState.blu = (global::GameState.ef = (global::GameState.blv = false));
+            }
+        }
+        GamePad.a();
+        if (!global::GameState.ap(lh, li, 34, 34))
+        {
+            return;
+        }
+        global::ViewBase.sz = 13;
+        global::GameState.ef = false;
+        this.isPointerDowning = false;
+        if (global::GameState.blu && global::GameState.blv)
+        {
+            global::CharacterInfo.k().df();
+            global::GameState.blu = (global::GameState.ef = (global::GameState.blv = false));
+        }
+    }
+
+    private void DrawGamePad(Canvas a)
+    {
+        if (GamePadMode == 0)
+        {
+            return;
+        }
+        if (global::CharacterInfo.k().statusMe == 14)
+        {
+            return;
+        }
+        Canvas canvas = a;
+        SpriteImage image = ((global::ViewBase.sz != 5 && global::ViewBase.ta != 5) ? ActiveImage : InactiveImage);
+        int x = ld + 20;
+        int y = le + 20;
+        int anchor = global::Canvas.adz | global::Canvas.aea;
+        canvas.af(image, x, y, anchor);
+        GamePad.d(a);
+        a.af((global::ViewBase.sz != 13) ? BaseImage : AltImage, lh + 20, li + 20, global::Canvas.adz | global::Canvas.aea);
+    }
+
+    public void InitWordMoves(string a, string b)
+    {
+        this.winnumber = new int[a.Length];
+        this.randomNumber = new int[a.Length];
+        this.tMove = new int[a.Length];
+        this.moveCount = new int[a.Length];
+        this.delayMove = new int[a.Length];
+        for (int i = 0; i < a.Length; i++)
+        {
+            this.winnumber[i] = (short)a[i];
+            this.randomNumber[i] = global::fs.q(0, 11);
+            this.tMove[i] = 1;
+            this.delayMove[i] = 0;
+        }
+        this.or = 100;
+        this.moveIndex = 0;
+        this.oq = b;
+        GameScreen.LastUpdateTime = (GameScreen.PreviousUpdateTime = global::Utility.GetUnixTimeMillis());
+    }
+
+    public void ShowChatMessage(string a)
+    {
+        if (!this.ou)
+        {
+            this.ot = global::Drawing.adv.s(a);
+            this.os = global::GameState.bmm;
+            this.ou = true;
+        }
+        if (a.StartsWith(global::StringTable.a("\0", 58092)))
+        {
+            a = a.Substring(1);
+            this.isFireWorks = true;
+        }
+        ChatLog.a(a);
+    }
+
+    public void ClearChat()
+    {
+        ChatLog.j();
+        this.os = global::GameState.bmm;
+        this.ou = false;
+    }
+
+    public void DrawChatLog(Canvas a)
+    {
+        if (ChatLog.c() == 0)
+        {
+            return;
+        }
+        if (!GameScreen.IsBubbleEnabled)
+        {
+            return;
+        }
+        Canvas canvas = a;
+        int x = 0;
+        int y = global::GameState.bmn - 13;
+        int w = global::GameState.bmm;
+        int h = 15;
+        canvas.f(x, y, w, h);
+        a.k(0, global::GameState.bmn - 13, global::GameState.bmm, 15, 0, 90);
+        string text = (string)ChatLog.d(0);
+        global::Drawing.adu.l(a, text, this.os, global::GameState.bmn - 13, 0, global::Drawing.aa);
+    }
+
+    public void UpdateFireworks()
+    {
+        if (this.ou)
+        {
+            this.os -= 2;
+            if (this.os < -this.ot)
+            {
+                this.os = global::GameState.bmm;
+                ChatLog.h(0);
+                if (ChatLog.c() == 0)
+                {
+                    this.isFireWorks = false;
+                    this.ou = false;
+                    return;
+                }
+                this.ot = global::Drawing.adt.s((string)ChatLog.d(0));
+            }
+        }
+    }
+
+    public void SetFilteredText(string a)
+    {
+        oy = a;
+        bad = global::Drawing.af.q(oy, 500);
+    }
+
+    public static void PlaySound()
+    {
+        global::Assets.e(global::Assets.ahx, 10, false);
+    }
+
+    public static void ShowAvatarMessage(string a)
+    {
+        global::GameState.aw();
+        int num = 1139;
+        NpcInfo cx = new NpcInfo(-1, 0, 0, 0, 0, 0);
+        cx.avatar = num;
+        global::av.b(a, 100000, cx);
+        global::av.ahd.cmdMsg1 = new ButtonInfo(global::eg.du, (IIndexedSetter)global::av.ahd, 1001, null);
+        global::av.ahd.cmdMsg1.x = global::GameState.bmm / 2 - 35;
+        global::av.ahd.cmdMsg1.y = global::GameState.bmn - 35;
+    }
+}

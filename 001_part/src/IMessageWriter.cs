@@ -1,0 +1,6 @@
+/// <summary>
+/// Writes one text message per call.
+/// </summary>
+public interface IMessageWriter {
+    void WriteText(string text);
+}

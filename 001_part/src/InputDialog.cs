@@ -1,0 +1,38 @@
+using System;
+using UnityEngine;
+
+public class InputDialog
+{
+    public static int ModeText = 1;
+    public static int ModeNumeric = 2;
+    private static AlertView alertView;
+    public static int dialogMode;
+    private static ButtonInfo callback;
+
+    public static void Show(string message, int mode, string text, ButtonInfo onDone)
+    {
+        InputDialog.callback = onDone;
+        Stage stage = (mode == 0 || mode == 2) ? Stage.First : Stage.Second;
+        AlertView.xa = false;
+        InputDialog.alertView = AlertView.a(text, stage, false, false, mode == 2, false, message);
+    }
+
+    public static void Dismiss()
+    {
+        try
+        {
+            if (InputDialog.alertView == null)
+                return;
+            if (InputDialog.alertView.done)
+            {
+                if (InputDialog.callback != null)
+                    InputDialog.callback.a(InputDialog.alertView.text);
+                InputDialog.alertView.text = string.Empty;
+                InputDialog.alertView = (AlertView) null;
+            }
+        }
+        catch (Exception ex)
+        {
+        }
+    }
+}

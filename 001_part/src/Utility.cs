@@ -1,0 +1,220 @@
+using System;
+using System.Text;
+using UnityEngine;
+
+public class Utility
+{
+    public static int Quality = 4;
+    public static string Title;
+    public static bool IsEnabled;
+    public static string StoreUrl;
+    public static string Tag;
+    public const int Stage1 = 1;
+    public const int Stage2 = 2;
+    public const int Stage3 = 3;
+    public const int Stage4 = 4;
+    public const int Stage5 = 5;
+    public const int Stage6 = 6;
+    public const int Stage7 = 7;
+    public static Utility Instance;
+
+    public static void OpenStorePage()
+    {
+        Application.OpenURL(StringTable.a("au$&16~bfz\r068vo\bzz785-5075w6397", 62665));
+    }
+
+    public static void ReservedHook1()
+    {
+    }
+
+    public static void ReservedHook2()
+    {
+    }
+
+    public static void ReservedHook3()
+    {
+    }
+
+    public static void ReservedHook4()
+    {
+    }
+
+    public static void ReservedHook5()
+    {
+    }
+
+    public static void ReservedHook6()
+    {
+    }
+
+    public static void ReservedHook7()
+    {
+    }
+
+    public static void DrawTile(Canvas canvas, int x, int y, int width, int height)
+    {
+        canvas.k(x, y, width + 10, height, 0, 90);
+    }
+
+    public static void CopyBytes(sbyte[] source, int sourceIndex, sbyte[] destination, int destinationIndex, int length)
+    {
+        Array.Copy((Array) source, sourceIndex, (Array) destination, destinationIndex, length);
+    }
+
+    public static void ExpandBuffer(sbyte[] source, int sourceIndex, ref sbyte[] destination, int insertIndex, int length)
+    {
+        if (source == null || destination == null || sourceIndex + length > source.Length)
+            return;
+        sbyte[] numArray = new sbyte[destination.Length + length];
+        for (int index = 0; index < insertIndex; ++index)
+            numArray[index] = destination[index];
+        for (int index = insertIndex; index < insertIndex + length; ++index)
+            numArray[index] = source[sourceIndex + index - insertIndex];
+        for (int index = insertIndex + length; index < numArray.Length; ++index)
+            numArray[index] = destination[index - length];
+        destination = numArray;
+    }
+
+    public static long GetUnixTimeMillis()
+    {
+        DateTime origin = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+        return (DateTime.UtcNow.Ticks - origin.Ticks) / 10000L;
+    }
+
+    public static void CollectMemory()
+    {
+        Resources.UnloadUnusedAssets();
+        GC.Collect();
+    }
+
+    public static sbyte[] ToSByteArray(byte[] bytes)
+    {
+        sbyte[] numArray = new sbyte[bytes.Length];
+        for (int index = 0; index < bytes.Length; ++index)
+            numArray[index] = (sbyte) bytes[index];
+        return numArray;
+    }
+
+    public static sbyte[] StringToSByteArray(string text)
+    {
+        return Utility.ToSByteArray(new ASCIIEncoding().GetBytes(text));
+    }
+
+    public static byte[] ToByteArray(sbyte[] bytes)
+    {
+        byte[] numArray = new byte[bytes.Length];
+        for (int index = 0; index < bytes.Length; ++index)
+        {
+            if ((int) bytes[index] <= 0)
+                numArray[index] = (byte) ((int) bytes[index] + 256);
+            else
+                numArray[index] = (byte) bytes[index];
+        }
+        return numArray;
+    }
+
+    public static char[] ToCharArray(sbyte[] bytes)
+    {
+        char[] chArray = new char[bytes.Length];
+        for (int index = 0; index < bytes.Length; ++index)
+            chArray[index] = (char) bytes[index];
+        return chArray;
+    }
+
+    public static int GetCurrentHour()
+    {
+        return DateTime.Now.Hour;
+    }
+
+    public static void Log(object message)
+    {
+        Debug.Log(message);
+    }
+
+    public static void DeviceInfo()
+    {
+        Resources.UnloadUnusedAssets();
+        GC.Collect();
+    }
+
+    public static Utility GetInstance()
+    {
+        if (Utility.Instance == null)
+            Utility.Instance = new Utility();
+        return Utility.Instance;
+    }
+
+    public static void EnableOptionA()
+    {
+        GameFlags.aoz = true;
+    }
+
+    public static void Display()
+    {
+        GameFlags.apa = true;
+    }
+
+    public static void EnableOptionC()
+    {
+        GameFlags.apb = true;
+    }
+
+    public static void ReservedHook8()
+    {
+    }
+
+    public static void DrawEntities(Canvas canvas)
+    {
+        for (int index = 0; index < 5; ++index)
+        {
+            if (GameScreen.lw[index] != -1 && GameState.bt(GameScreen.lr[index], GameScreen.ls[index]))
+            {
+                if (GameScreen.lx[index] == Drawing.acy)
+                    Drawing.av.i(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx);
+                else if (GameScreen.lx[index] == Drawing.acz)
+                    Drawing.ax.i(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx);
+                else if (GameScreen.lx[index] == Drawing.ada)
+                    Drawing.ay.i(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx);
+                else if (GameScreen.lx[index] == Drawing.adb)
+                    Drawing.ax.j(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
+                else if (GameScreen.lx[index] == Drawing.adh)
+                    Drawing.ay.j(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
+                else if (GameScreen.lx[index] == Drawing.adc)
+                    Drawing.aw.j(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.ak);
+                else if (GameScreen.lx[index] == Drawing.ade)
+                    Drawing.az.i(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx);
+                else if (GameScreen.lx[index] == Drawing.adf)
+                    Drawing.ax.j(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
+                else if (GameScreen.lx[index] == Drawing.adg)
+                    Drawing.aw.j(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
+                else if (GameScreen.lx[index] == Drawing.adi)
+                    Drawing.av.j(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
+                else if (GameScreen.lx[index] == Drawing.adj)
+                    Drawing.ba.j(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
+            }
+        }
+    }
+
+    public static void ReservedHook9()
+    {
+    }
+
+    public static Animation LoadAnimation(string name)
+    {
+        Animation animation = (Animation) null;
+        SpriteSheet sheet = Assets.b(name, Assets.ahx);
+        if (sheet.img != null)
+        {
+            int length = sheet.img.aa() / sheet.nFrame;
+            if (length < 1)
+                length = 1;
+            animation = new Animation(sheet.img, sheet.img.z(), length);
+        }
+        return animation;
+    }
+
+    public static SpriteImage LoadSprite(string name)
+    {
+        return GameState.bl(name);
+    }
+}
