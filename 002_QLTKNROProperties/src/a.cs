@@ -407,7 +407,7 @@ internal static class Program
 
         Application.SetCompatibleTextRenderingDefault(false);
 
-        Application.Run(new LoginForm());
+        Application.Run(new AccountManagerForm());
     }
 }
 
