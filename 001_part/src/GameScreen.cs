@@ -105,6 +105,11 @@ public partial class GameScreen : ViewBase, IMessenger
 
     public void OnUpdate()
     {
+        global::ViewBase.ta = global::ViewBase.sz;
+        global::ViewBase.sz = 0;
+        this.UpdateGamePad();
+        this.UpdateFireworks();
+        global::InputDialog.Dismiss();
     }
 
     public void Report(string a, string b)

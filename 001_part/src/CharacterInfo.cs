@@ -1,0 +1,42 @@
+/// <summary>
+/// A character on screen; k() is the player's own.
+/// </summary>
+public class CharacterInfo
+{
+    private static CharacterInfo me;
+    public int charID;
+    public string cName;
+    public int statusMe;
+    public int flagImage;
+    public int menuSelect;
+    public sbyte cFlag;
+    public int actionCount;
+    public CharacterInfo charFocus;
+    public dz taskMaint;
+
+    public static CharacterInfo k()
+    {
+        if (me == null)
+            me = new CharacterInfo();
+        return me;
+    }
+
+    /// <summary>Takes the flag; false when it already had it.</summary>
+    public bool dz(sbyte flag)
+    {
+        if (cFlag == flag)
+            return false;
+        cFlag = flag;
+        return true;
+    }
+
+    public void df()
+    {
+        actionCount++;
+    }
+
+    public void ac()
+    {
+        menuSelect = 0;
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The player that chat text goes to.
+/// </summary>
+public class ChatTarget
+{
+    public int playerID;
+}

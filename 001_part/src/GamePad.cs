@@ -1,0 +1,20 @@
+/// <summary>
+/// The touch gamepad's movement zone, a square at the bottom left of the screen.
+/// </summary>
+public static class GamePad
+{
+    public static bool isLargeGamePad;
+    public static bool isMediumGamePad;
+    public static bool isHold;
+    public static int wZone = 100;
+
+    public static void a()
+    {
+        isHold = GameState.ap(0, GameState.bmn - wZone, wZone, wZone);
+    }
+
+    public static void d(Canvas g)
+    {
+        g.k(0, GameState.bmn - wZone, wZone, wZone, 0, isHold ? 90 : 40);
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// An item in the bag or worn.
+/// </summary>
+public class ItemSlot
+{
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// A yes/no pop-up: its text and two buttons.
+/// </summary>
+public class PopupDialog
+{
+    public string text;
+    public ButtonInfo left;
+    public ButtonInfo right;
+
+    public void a(string text, ButtonInfo left, ButtonInfo right)
+    {
+        this.text = text;
+        this.left = left;
+        this.right = right;
+    }
+}

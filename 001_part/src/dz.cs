@@ -1,0 +1,7 @@
+/// <summary>
+/// A character's current task.
+/// </summary>
+public class dz
+{
+    public int index;
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Anchors: g is the centre of an image.
+/// </summary>
+public class fw
+{
+    public static int g = Canvas.adz | Canvas.aea;
+}
