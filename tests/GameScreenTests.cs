@@ -287,15 +287,15 @@ public class GameScreenTests
 
         for (int i = 0; i < 20; i++)
             screen.UpdateFireworks();
-        int calls = GUI.drawCalls;
+        GUI.drawn.Clear();
         screen.DrawChatLog(new Canvas());
-        Assert.Equal(calls + 3, GUI.drawCalls);
-        Assert.Equal(new Rect(60, 67, 36, 12), GUI.lastDrawn);
+        Assert.Equal(3, GUI.drawn.Count);
+        Assert.Equal(new Rect(60, 67, 36, 12), GUI.drawn[GUI.drawn.Count - 1]);
         screen.ClearChat();
         Assert.False(screen.ou);
         Assert.Equal(0, screen.ChatLog.c());
         screen.DrawChatLog(new Canvas());
-        Assert.Equal(calls + 3, GUI.drawCalls);
+        Assert.Equal(3, GUI.drawn.Count);
     }
 
     [Fact]

@@ -11,26 +11,26 @@ public class UtilityTests
         GameScreen screen = GameScreenTests.NewScreen(320, 240);
         Canvas canvas = new Canvas();
         Utility.DrawTile(canvas, 10, 20, 30, 40);
-        Assert.Equal(new Rect(10, 20, 40, 40), GUI.lastDrawn);
+        Assert.Equal(new Rect(10, 20, 40, 40), GUI.drawn[GUI.drawn.Count - 1]);
         Assert.Equal(90 / 255f, GUI.color.a);
 
         GameScreen.PopupY = 30;
-        int calls = GUI.drawCalls;
+        GUI.drawn.Clear();
         screen.DrawNameTag(canvas, "name", true);
-        Assert.Equal(calls + 8, GUI.drawCalls);
-        Assert.Equal(new Rect(148, 39, 24, 12), GUI.lastDrawn);
+        Assert.Equal(8, GUI.drawn.Count);
+        Assert.Equal(new Rect(148, 39, 24, 12), GUI.drawn[GUI.drawn.Count - 1]);
         screen.DrawNameTag(canvas, "name", false);
-        Assert.Equal(calls + 14, GUI.drawCalls);
+        Assert.Equal(14, GUI.drawn.Count);
 
         GameScreen.lw = new[] { 0, 0, 0, -1, -1 };
         GameScreen.lq = new[] { "a", "bb", "ccc", null, null };
         GameScreen.lr = new[] { 10, 400, 100, 0, 0 };
         GameScreen.ls = new[] { 10, 10, 50, 0, 0 };
         GameScreen.lx = new[] { Drawing.acz, Drawing.acz, Drawing.adb, 0, 0 };
-        calls = GUI.drawCalls;
+        GUI.drawn.Clear();
         Utility.DrawEntities(canvas);
-        Assert.Equal(calls + 3, GUI.drawCalls);
-        Assert.Equal(new Rect(91, 50, 18, 12), GUI.lastDrawn);
+        Assert.Equal(3, GUI.drawn.Count);
+        Assert.Equal(new Rect(91, 50, 18, 12), GUI.drawn[GUI.drawn.Count - 1]);
         GameScreen.lw = new[] { -1, -1, -1, -1, -1 };
 
         Animation animation = Utility.LoadAnimation("hero");

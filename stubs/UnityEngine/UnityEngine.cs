@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's UnityEngine.dll: only the members the game's scripts call.
 // It answers from the machine it runs on (platform, OS text, screen size). There is no renderer
-// and no audio here: draw calls are only counted, and the last one kept, for whoever looks.
+// and no audio here: the rects drawn in a frame are only kept, for whoever looks, until the player clears them.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -125,19 +126,16 @@ namespace UnityEngine
     public static class GUI
     {
         public static Color color = new Color(1, 1, 1, 1);
-        public static int drawCalls;
-        public static Rect lastDrawn;
+        public static readonly List<Rect> drawn = new List<Rect>();
 
         public static void DrawTexture(Rect position, Texture2D image)
         {
-            drawCalls++;
-            lastDrawn = position;
+            drawn.Add(position);
         }
 
         public static void Label(Rect position, string text)
         {
-            drawCalls++;
-            lastDrawn = position;
+            drawn.Add(position);
         }
     }
 }
