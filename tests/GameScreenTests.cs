@@ -275,6 +275,10 @@ public class GameScreenTests
     public void ChatTickerScrollsDropsAndClears()
     {
         GameScreen screen = NewScreen(100, 80);
+        screen.ShowChatMessage("Hello");
+        Assert.Equal("Hello", screen.ChatLog.d(0));
+        Assert.False(screen.isFireWorks);
+        screen = NewScreen(100, 80);
         screen.ShowChatMessage("\0first");
         screen.ShowChatMessage("\0second");
         Assert.True(screen.isFireWorks && screen.ou);

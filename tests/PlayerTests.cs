@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using UnityEngine;
@@ -66,6 +67,12 @@ public class PlayerTests
         GameScreen.GamePadMode = 0;
     }
 
+    // The processes this test process has started and that still run.
+    static string[] Children()
+    {
+        return Directory.GetDirectories("/proc/self/task").SelectMany(task => File.ReadAllText(task + "/children").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).ToArray();
+    }
+
     [Fact]
     public void LoginStartsTheGameAndRetitlesItsWindow()
     {
@@ -77,6 +84,7 @@ public class PlayerTests
             typeof(AccountManagerForm).GetField("gamePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(manager, folder + "\\C_PC91_SP6_Stot\\VIP_6_chay_chuan.exe");
             string accounts = AccountManagerTests.Field<string>(manager, "accountFilePath");
             File.WriteAllText(accounts, "1|alice|3|pw1\n2|bob|5|pw2");
+            string[] children = Children();
             try
             {
                 Assert.True(System.Threading.Tasks.Task.Run(() => manager.LaunchAccount(1)).Wait(30000));
@@ -87,7 +95,8 @@ public class PlayerTests
             finally
             {
                 File.Delete(accounts);
-                Process.Start("pkill", "-f C_PC91_SP6_Stot/VIP_6_chay_chuan.exe").WaitForExit();
+                foreach (string pid in Children().Except(children))
+                    Process.GetProcessById(int.Parse(pid)).Kill();
             }
         }
     }

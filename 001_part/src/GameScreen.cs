@@ -750,7 +750,7 @@ public partial class GameScreen : ViewBase, IMessenger
             this.os = global::GameState.bmm;
             this.ou = true;
         }
-        if (a.StartsWith(global::StringTable.a("\0", 58092)))
+        if (a.StartsWith(global::StringTable.a("\0", 58092), StringComparison.Ordinal))
         {
             a = a.Substring(1);
             this.isFireWorks = true;
