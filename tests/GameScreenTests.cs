@@ -92,6 +92,8 @@ public class GameScreenTests
         Assert.Equal("other", screen.textsTitle);
         Assert.Equal(new[] { "short text" }, screen.texts);
         Assert.Equal(new object[] { "ok", 11074, "cancel", 11075 }, new object[] { screen.left.caption, screen.left.action, screen.right.caption, screen.right.action });
+        ObjectList code = (ObjectList)screen.left.p;
+        Assert.Equal(new object[] { "7", "code" }, new[] { code.d(0), code.d(1) });
         Assert.Null(screen.center);
     }
 
@@ -239,7 +241,7 @@ public class GameScreenTests
         screen.OnButtonClicked(8002, null);
         Assert.False(screen.IsOpen || screen.isLockKey || GameState.blq[5] || GameState.blu || GameState.blv);
 
-        foreach (int action in new[] { 11000, 110001 })
+        foreach (int action in new[] { 11000, 110001, 110381 })
         {
             GameState.bna = new Panel();
             screen.zones = new[] { 1 };

@@ -171,7 +171,7 @@ public partial class GameScreen : ViewBase, IMessenger
         ObjectList p = new ObjectList();
         p.a(string.Concat(string.Empty, c));
         p.a(d);
-        left = new ButtonInfo(a, 11074);
+        left = new ButtonInfo(a, 11074, p);
         right = new ButtonInfo(b, 11075);
     }
 
@@ -578,6 +578,7 @@ public partial class GameScreen : ViewBase, IMessenger
                                 this.center = null;
                                 return;
                             }
+                            case 110381:
                             case 110001:
                             {
                                 global::GameState.bna.aj();

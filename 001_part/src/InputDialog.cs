@@ -33,6 +33,8 @@ public class InputDialog
         }
         catch (Exception ex)
         {
+            InputDialog.alertView = (AlertView) null;
+            b.c(ex.ToString());
         }
     }
 }

@@ -44,7 +44,7 @@ public class NativeBridge
         }
         b.a(NativeBridge.DeviceGeneration + "UnknownVersion");
 
-        if (NativeBridge.DeviceGeneration == "iPhone2,1" && w.xp * w.xq < 786432f)
+        if (NativeBridge.DeviceGeneration == "iPhone3GS" && w.xp * w.xq < 786432f)
             return 0;
         return -1;
     }
