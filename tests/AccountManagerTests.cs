@@ -13,6 +13,23 @@ public class AccountManagerTests
         return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
     }
 
+    // Shows the form and closes each message it shows meanwhile; returns how many there were.
+    internal static int Show(Form form)
+    {
+        int messages = 0;
+        using (Timer timer = new Timer { Interval = 50 })
+        {
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+                    if (open.Modal) { open.Close(); messages++; }
+            };
+            timer.Start();
+            form.Show();
+        }
+        return messages;
+    }
+
     [Fact]
     public void StartRefusesButTheFormOpensWithItsIcon()
     {
@@ -22,7 +39,7 @@ public class AccountManagerTests
 
         using (var form = new AccountManagerForm())
         {
-            form.Show();
+            Show(form);
             Application.DoEvents();
             Assert.True(form.Visible);
             Assert.Equal(16, form.Icon.Width);
@@ -31,12 +48,12 @@ public class AccountManagerTests
     }
 
     [Fact]
-    public void LoadingTheListRefusesAndFormLoadSwallowsIt()
+    public void LoadingTheListRefusesAndFormLoadSaysSo()
     {
         using (var form = new AccountManagerForm())
         {
             Assert.Throws<ArgumentException>(() => form.LoadAccounts(true));
-            form.Show();
+            Assert.Equal(1, Show(form));
             Application.DoEvents();
             Assert.Empty(Field<DataGridView>(form, "dtgvListID").Rows);
         }
@@ -47,7 +64,7 @@ public class AccountManagerTests
     {
         using (var form = new AccountManagerForm())
         {
-            form.Show();
+            Show(form);
             Field<TextBox>(form, "txtUsername").Text = "player";
             Field<TextBox>(form, "txtPassword").Text = "secret";
             Field<ComboBox>(form, "cbServer").Text = "New Server 3";
@@ -61,7 +78,7 @@ public class AccountManagerTests
     {
         using (var form = new AccountManagerForm())
         {
-            form.Show();
+            Show(form);
             Field<Button>(form, "btnDelete").PerformClick();
             Assert.True(Field<Button>(form, "btnDelete").Enabled);
             Assert.Empty(Field<DataGridView>(form, "dtgvListID").Rows);

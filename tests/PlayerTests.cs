@@ -91,6 +91,10 @@ public class PlayerTests
                 Assert.Equal("2|bob|5|pw2", File.ReadAllText(Path.Combine(folder, "setting.ini")));
                 Assert.True(manager.IsWindowOpen("NRO : 2"));
                 Assert.False(manager.IsWindowOpen("NRO"));
+
+                // A game that ends at once opens no window to wait for.
+                typeof(AccountManagerForm).GetField("gamePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(manager, "/bin/true");
+                Assert.True(System.Threading.Tasks.Task.Run(() => manager.LaunchAccount(0)).Wait(10000));
             }
             finally
             {

@@ -55,7 +55,10 @@ public class AccountManagerForm : Form
             bool any = true;
             this.LoadAccounts(any);
         }
-        catch { }
+        catch (Exception ex)
+        {
+            MessageBox.Show(ex.Message);
+        }
 
     }
 
@@ -74,7 +77,7 @@ public class AccountManagerForm : Form
         string[] array = System.IO.File.ReadAllLines(this.accountFilePath);
         for (int c = 1; c <= array.Length; c++)
         {
-            if (!array.Equals(""))
+            if (!array[c - 1].Equals(""))
             {
                 string[] d = array[c - 1].Split(new char[] { '|' });
                 if (addToList)
@@ -127,21 +130,26 @@ public class AccountManagerForm : Form
     private void AddButton_Click(object sender, EventArgs e)
     {
         this.btnAdd.Enabled = false;
+        try
+        {
+            Account d = new Account();
+            d.username = this.txtUsername.Text;
+            d.server = int.Parse(this.cbServer.Text.Split(new char[] { ' ' })[2]);
+            d.password = EncryptPassword(this.txtPassword.Text, "password");
+            this.accounts.Add(d);
+            this.dtgvListID.Rows.Add(new object[]
+                       {
+                                (this.dtgvListID.RowCount + 1).ToString(),
+                                d.username,
+                                d.server
+                       });
 
-        Account d = new Account();
-        d.username = this.txtUsername.Text;
-        d.server = int.Parse(this.cbServer.Text.Split(new char[] { ' ' })[2]);
-        d.password = EncryptPassword(this.txtPassword.Text, "password");
-        this.accounts.Add(d);
-        this.dtgvListID.Rows.Add(new object[]
-                   {
-                            (this.dtgvListID.RowCount + 1).ToString(),
-                            d.username,
-                            d.server
-                   });
-
-        this.SaveAccounts();
-        this.btnAdd.Enabled = true;
+            this.SaveAccounts();
+        }
+        finally
+        {
+            this.btnAdd.Enabled = true;
+        }
     }
 
     private void DeleteButton_Click(object sender, EventArgs e)
@@ -152,13 +160,19 @@ public class AccountManagerForm : Form
         }
 
         this.btnDelete.Enabled = false;
-        int currentCellAddress = this.dtgvListID.CurrentCell.RowIndex;
-        int num = currentCellAddress;
-        this.accounts.RemoveAt(num);
-        this.SaveAccounts();
-        this.dtgvListID.Rows.Clear();
-        this.LoadAccounts(false);
-        this.btnDelete.Enabled = true;
+        try
+        {
+            int currentCellAddress = this.dtgvListID.CurrentCell.RowIndex;
+            int num = currentCellAddress;
+            this.accounts.RemoveAt(num);
+            this.SaveAccounts();
+            this.dtgvListID.Rows.Clear();
+            this.LoadAccounts(false);
+        }
+        finally
+        {
+            this.btnDelete.Enabled = true;
+        }
     }
 
     public string EncryptPassword(string text, string key)
@@ -201,10 +215,12 @@ public class AccountManagerForm : Form
         process.StartInfo.FileName = this.gamePath;
         process.Start();
         Thread.Sleep(200);
-        while (!this.IsWindowOpen("NRO"))
+        Stopwatch waited = Stopwatch.StartNew();
+        while (!this.IsWindowOpen("NRO") && !process.HasExited && waited.Elapsed.TotalSeconds < 30)
         {
             Thread.Sleep(100);
         }
+        process.Dispose();
         SetWindowText(FindWindow(null, "NRO"), "NRO : " + (index + 1).ToString());
         Thread.Sleep(2000);
     }
