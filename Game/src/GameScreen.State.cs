@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// The rest of GameScreen: its state, and the parts the first file calls but does not hold.
+/// GameScreen's state, and its helpers for players on screen, items and the frame's paint.
 /// </summary>
 public partial class GameScreen
 {
