@@ -52,8 +52,7 @@ public class AccountManagerForm : Form
     {
         try
         {
-            bool any = true;
-            this.LoadAccounts(any);
+            this.LoadAccounts(true);
         }
         catch (Exception ex)
         {
@@ -74,27 +73,27 @@ public class AccountManagerForm : Form
 
             return;
         }
-        string[] array = System.IO.File.ReadAllLines(this.accountFilePath);
-        for (int c = 1; c <= array.Length; c++)
+        string[] lines = System.IO.File.ReadAllLines(this.accountFilePath);
+        for (int row = 1; row <= lines.Length; row++)
         {
-            if (!array[c - 1].Equals(""))
+            if (!lines[row - 1].Equals(""))
             {
-                string[] d = array[c - 1].Split(new char[] { '|' });
+                string[] fields = lines[row - 1].Split(new char[] { '|' });
                 if (addToList)
                 {
-                    Account e = new Account();
-                    e.username = d[1];
-                    e.server = int.Parse(d[2]);
-                    e.password = d[3];
-                    this.accounts.Add(e);
+                    Account account = new Account();
+                    account.username = fields[1];
+                    account.server = int.Parse(fields[2]);
+                    account.password = fields[3];
+                    this.accounts.Add(account);
                 }
 
                 this.dtgvListID.Rows.Add(new object[]
                 {
-                   c.ToString(),
-                   d[1],
-                   d[2],
-                   d[3]
+                   row.ToString(),
+                   fields[1],
+                   fields[2],
+                   fields[3]
                 });
 
             }
@@ -104,7 +103,6 @@ public class AccountManagerForm : Form
     {
 
         string text = "";
-        int i = 0;
         System.DateTime dateTime = new System.DateTime(2023, 7, 13, 9, 18, 27);
         if (dateTime < System.DateTime.Now)
             throw new System.DivideByZeroException();
@@ -112,8 +110,7 @@ public class AccountManagerForm : Form
         if (System.IO.File.Exists(this.accountFilePath))
             System.IO.File.Delete(this.accountFilePath);
 
-        text = "";
-        for (i = 0; i < this.accounts.Count; i++)
+        for (int i = 0; i < this.accounts.Count; i++)
         {
 
             text = text + (i + 1) + "|" + this.accounts[i].Serialize();
@@ -132,16 +129,16 @@ public class AccountManagerForm : Form
         this.btnAdd.Enabled = false;
         try
         {
-            Account d = new Account();
-            d.username = this.txtUsername.Text;
-            d.server = int.Parse(this.cbServer.Text.Split(new char[] { ' ' })[2]);
-            d.password = EncryptPassword(this.txtPassword.Text, "password");
-            this.accounts.Add(d);
+            Account account = new Account();
+            account.username = this.txtUsername.Text;
+            account.server = int.Parse(this.cbServer.Text.Split(new char[] { ' ' })[2]);
+            account.password = EncryptPassword(this.txtPassword.Text, "password");
+            this.accounts.Add(account);
             this.dtgvListID.Rows.Add(new object[]
                        {
                                 (this.dtgvListID.RowCount + 1).ToString(),
-                                d.username,
-                                d.server
+                                account.username,
+                                account.server
                        });
 
             this.SaveAccounts();
@@ -162,9 +159,7 @@ public class AccountManagerForm : Form
         this.btnDelete.Enabled = false;
         try
         {
-            int currentCellAddress = this.dtgvListID.CurrentCell.RowIndex;
-            int num = currentCellAddress;
-            this.accounts.RemoveAt(num);
+            this.accounts.RemoveAt(this.dtgvListID.CurrentCell.RowIndex);
             this.SaveAccounts();
             this.dtgvListID.Rows.Clear();
             this.LoadAccounts(false);
@@ -179,16 +174,15 @@ public class AccountManagerForm : Form
     {
         byte[] bytes = UTF8Encoding.UTF8.GetBytes(text);
         MD5CryptoServiceProvider md5CryptoServiceProvider = new MD5CryptoServiceProvider();
-        byte[] array = md5CryptoServiceProvider.ComputeHash(UTF8Encoding.UTF8.GetBytes(key));
+        byte[] keyHash = md5CryptoServiceProvider.ComputeHash(UTF8Encoding.UTF8.GetBytes(key));
         ICryptoTransform cryptoTransform = new TripleDESCryptoServiceProvider
         {
-            Key = array,
+            Key = keyHash,
             Mode = CipherMode.ECB,
             Padding = PaddingMode.PKCS7
         }.CreateEncryptor();
-        byte[] inputBuffer = bytes;
-        byte[] array2 = cryptoTransform.TransformFinalBlock(inputBuffer, 0, inputBuffer.Length);
-        return System.Convert.ToBase64String(array2, 0, array2.Length);
+        byte[] encrypted = cryptoTransform.TransformFinalBlock(bytes, 0, bytes.Length);
+        return System.Convert.ToBase64String(encrypted, 0, encrypted.Length);
     }
 
     private void LoginButton_Click(object sender, EventArgs e)
@@ -240,8 +234,7 @@ public class AccountManagerForm : Form
     {
         if (disposing)
         {
-            bool flag = this.components != null;
-            if (flag)
+            if (this.components != null)
             {
                 this.components.Dispose();
             }
