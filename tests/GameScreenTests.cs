@@ -8,11 +8,11 @@ public class GameScreenTests
 {
     internal static GameScreen NewScreen(int width = 320, int height = 240)
     {
-        GameState.bmm = width;
-        GameState.bmn = height;
+        GameState.ScreenWidth = width;
+        GameState.ScreenHeight = height;
         GameState.blj = GameState.bll = false;
         GameScreen screen = new GameScreen();
-        GameState.bmy = screen;
+        GameState.CurrentScreen = screen;
         return screen;
     }
 
@@ -69,7 +69,7 @@ public class GameScreenTests
         GameState.blj = true;
         GameScreen.PositionPopup(175, 200);
         Assert.Equal(new[] { 310, 245, 50 }, new[] { GameScreen.PopupWidth, GameScreen.PopupX, GameScreen.PopupY });
-        ((GameScreen)GameState.bmy).StartCountdown();
+        ((GameScreen)GameState.CurrentScreen).StartCountdown();
         Assert.Equal(new[] { 3, 175, 313 }, new[] { GameScreen.CountdownTicks, GameScreen.PopupWidth, GameScreen.PopupX });
         Assert.True(GameScreen.IsFollowingTarget);
         GameScreen.IsFollowingTarget = false;
@@ -85,15 +85,15 @@ public class GameScreenTests
         Assert.Equal("title", screen.textsTitle);
         Assert.Equal(text, string.Join(" ", screen.texts));
         Assert.True(screen.texts.Length > 1);
-        Assert.All(screen.texts, line => Assert.True(Drawing.af.s(line) <= GameScreen.PopupWidth - 30));
-        Assert.Equal(new object[] { "yes", 11068, "arg", "no", 11069 }, new[] { screen.left.caption, screen.left.action, screen.left.p, screen.right.caption, screen.right.action });
+        Assert.All(screen.texts, line => Assert.True(Drawing.af.GetWidth(line) <= GameScreen.PopupWidth - 30));
+        Assert.Equal(new object[] { "yes", 11068, "arg", "no", 11069 }, new[] { screen.left.caption, screen.left.action, screen.left.data, screen.right.caption, screen.right.action });
 
         screen.ShowDialogWithCode("ok", "cancel", 7, "code", "other", "short text");
         Assert.Equal("other", screen.textsTitle);
         Assert.Equal(new[] { "short text" }, screen.texts);
         Assert.Equal(new object[] { "ok", 11074, "cancel", 11075 }, new object[] { screen.left.caption, screen.left.action, screen.right.caption, screen.right.action });
-        ObjectList code = (ObjectList)screen.left.p;
-        Assert.Equal(new object[] { "7", "code" }, new[] { code.d(0), code.d(1) });
+        ObjectList code = (ObjectList)screen.left.data;
+        Assert.Equal(new object[] { "7", "code" }, new[] { code.ElementAt(0), code.ElementAt(1) });
         Assert.Null(screen.center);
     }
 
@@ -118,8 +118,8 @@ public class GameScreenTests
     public void LoadZonesReadsZonesAndRanksAndLogsATruncatedMessage()
     {
         GameScreen screen = NewScreen();
-        GameState.bna.isShowZone = true;
-        fa.isShow = true;
+        GameState.Panel.isShowZone = true;
+        WaitingSign.isShow = true;
         screen.LoadZones(new ZoneDataReader(0, Zones(false)));
         Assert.Equal(new[] { 1, 2 }, screen.zones);
         Assert.Equal(new[] { 10, 11 }, screen.Points);
@@ -129,13 +129,13 @@ public class GameScreenTests
         Assert.Equal(new[] { 0, 100 }, screen.rank1);
         Assert.Equal(new[] { null, "second" }, screen.rankName2);
         Assert.Equal(new[] { 0, 90 }, screen.rank2);
-        Assert.Same(screen.zones, GameState.bna.zones);
-        Assert.False(fa.isShow);
+        Assert.Same(screen.zones, GameState.Panel.zones);
+        Assert.False(WaitingSign.isShow);
 
         string log = Logged(() => screen.LoadZones(new ZoneDataReader(0, Zones(true))));
         Assert.Contains("EndOfStreamException", log);
         Assert.Equal(1, screen.zones[0]);
-        GameState.bna.isShowZone = false;
+        GameState.Panel.isShowZone = false;
     }
 
     [Fact]
@@ -143,9 +143,9 @@ public class GameScreenTests
     {
         GameScreen screen = NewScreen();
         CharacterInfo other = new CharacterInfo { charID = 5, cName = "other" };
-        screen.Players.a(other);
+        screen.Players.Add(other);
         screen.ShowPlayerPopup(5, 0, "trade?", 3);
-        Assert.Equal(new object[] { "trade?", 2000, other, 2009, other }, new[] { screen.popUpYesNo.text, screen.popUpYesNo.left.action, screen.popUpYesNo.left.p, screen.popUpYesNo.right.action, screen.popUpYesNo.right.p });
+        Assert.Equal(new object[] { "trade?", 2000, other, 2009, other }, new[] { screen.popUpYesNo.text, screen.popUpYesNo.left.action, screen.popUpYesNo.left.data, screen.popUpYesNo.right.action, screen.popUpYesNo.right.data });
         screen.ShowPlayerPopup(5, 0, "party?", 4);
         Assert.Equal(2005, screen.popUpYesNo.left.action);
         screen.popUpYesNo = null;
@@ -163,15 +163,15 @@ public class GameScreenTests
     public void ApplyFlagSetsTheImageOfAKnownFlag()
     {
         GameScreen screen = NewScreen();
-        CharacterInfo me = CharacterInfo.k();
+        CharacterInfo me = CharacterInfo.Me();
         CharacterInfo other = new CharacterInfo { charID = me.charID + 1 };
-        screen.Players.a(other);
+        screen.Players.Add(other);
         me.flagImage = other.flagImage = 0;
         screen.ApplyFlag(me.charID, 3);
         Assert.Equal(0, me.flagImage);
 
-        screen.FlagList.a(new FlagInfo { cflag = 3, IDimageFlag = 33 });
-        screen.FlagList.a(new FlagInfo { cflag = 4, IDimageFlag = 44 });
+        screen.FlagList.Add(new FlagInfo { cflag = 3, IDimageFlag = 33 });
+        screen.FlagList.Add(new FlagInfo { cflag = 4, IDimageFlag = 44 });
         me.cFlag = 0;
         screen.ApplyFlag(me.charID, 4);
         Assert.Equal(44, me.flagImage);
@@ -195,11 +195,11 @@ public class GameScreenTests
         Assert.Null(screen.BagItems[0]);
         Assert.Same(carried, screen.BagItems[5]);
 
-        CharacterInfo.k().menuSelect = 2;
+        CharacterInfo.Me().menuSelect = 2;
         screen.OnButtonClicked(12004, carried);
         Assert.Same(carried, screen.EquipItems[0]);
         Assert.DoesNotContain(carried, screen.BagItems);
-        Assert.Equal(0, CharacterInfo.k().menuSelect);
+        Assert.Equal(0, CharacterInfo.Me().menuSelect);
 
         screen.jy = 3;
         screen.center = new ButtonInfo("c", 0);
@@ -214,63 +214,63 @@ public class GameScreenTests
     {
         GameScreen screen = NewScreen();
         screen.OnButtonClicked(11038, null);
-        Assert.True(GameState.bmz.showMenu);
-        Assert.Equal(3, GameState.bmz.items.c());
-        ButtonInfo third = (ButtonInfo)GameState.bmz.items.d(2);
+        Assert.True(GameState.Menu.showMenu);
+        Assert.Equal(3, GameState.Menu.items.Count());
+        ButtonInfo third = (ButtonInfo)GameState.Menu.items.ElementAt(2);
         Assert.Equal(new object[] { "dg3", 110383 }, new object[] { third.caption, third.action });
         screen.OnButtonClicked(2, null);
-        Assert.False(GameState.bmz.showMenu);
-        GameState.bmz.showMenu = true;
+        Assert.False(GameState.Menu.showMenu);
+        GameState.Menu.showMenu = true;
         screen.OnButtonClicked(110004, null);
-        Assert.False(GameState.bmz.showMenu);
+        Assert.False(GameState.Menu.showMenu);
 
         screen.popUpYesNo = new PopupDialog();
         screen.OnButtonClicked(2009, null);
         Assert.Null(screen.popUpYesNo);
         foreach (int action in new[] { 1, 2001, 2007 })
         {
-            av.b("message", 0, null);
+            MessageDialog.Show("message", 0, null);
             gc.h.isShow = true;
             screen.OnButtonClicked(action, null);
-            Assert.Null(av.ahd);
+            Assert.Null(MessageDialog.current);
             Assert.Equal(action != 2007, gc.h.isShow);
         }
 
         screen.ShowDialog("a", "b", null, "t", "x");
-        GameState.blq[5] = GameState.blu = GameState.blv = true;
+        GameState.KeyPressed[5] = GameState.IsPointerDown = GameState.IsPointerReleased = true;
         screen.OnButtonClicked(8002, null);
-        Assert.False(screen.IsOpen || screen.isLockKey || GameState.blq[5] || GameState.blu || GameState.blv);
+        Assert.False(screen.IsOpen || screen.isLockKey || GameState.KeyPressed[5] || GameState.IsPointerDown || GameState.IsPointerReleased);
 
         foreach (int action in new[] { 11000, 110001, 110381 })
         {
-            GameState.bna = new Panel();
+            GameState.Panel = new Panel();
             screen.zones = new[] { 1 };
             screen.OnButtonClicked(action, null);
-            Assert.True(GameState.bna.isShow && GameState.bna.isShowZone);
-            Assert.Same(screen.zones, GameState.bna.zones);
+            Assert.True(GameState.Panel.isShow && GameState.Panel.isShowZone);
+            Assert.Same(screen.zones, GameState.Panel.zones);
         }
         screen.OnButtonClicked(11002, null);
-        Assert.False(GameState.bna.isShow);
-        int actions = CharacterInfo.k().actionCount;
+        Assert.False(GameState.Panel.isShow);
+        int actions = CharacterInfo.Me().actionCount;
         screen.OnButtonClicked(11001, null);
-        Assert.Equal(actions + 1, CharacterInfo.k().actionCount);
+        Assert.Equal(actions + 1, CharacterInfo.Me().actionCount);
     }
 
     [Fact]
     public void CurrentTaskIdAndType()
     {
-        CharacterInfo.k().taskMaint = null;
+        CharacterInfo.Me().taskMaint = null;
         Assert.Equal(-1, GameScreen.GetCurrentTaskId());
         Assert.Equal(-1, GameScreen.GetCurrentTaskType());
         GameScreen.TaskIds = new[] { 40, 41, 42 };
         GameScreen.TaskTypes = new[] { 7, 8 };
-        CharacterInfo.k().taskMaint = new dz { index = 1 };
+        CharacterInfo.Me().taskMaint = new TaskInfo { index = 1 };
         Assert.Equal(41, GameScreen.GetCurrentTaskId());
         Assert.Equal(8, GameScreen.GetCurrentTaskType());
-        CharacterInfo.k().taskMaint.index = 2;
+        CharacterInfo.Me().taskMaint.index = 2;
         Assert.Equal(42, GameScreen.GetCurrentTaskId());
         Assert.Equal(0, GameScreen.GetCurrentTaskType());
-        CharacterInfo.k().taskMaint = null;
+        CharacterInfo.Me().taskMaint = null;
     }
 
     [Fact]
@@ -278,18 +278,18 @@ public class GameScreenTests
     {
         GameScreen screen = NewScreen(100, 80);
         screen.ShowChatMessage("Hello");
-        Assert.Equal("Hello", screen.ChatLog.d(0));
+        Assert.Equal("Hello", screen.ChatLog.ElementAt(0));
         Assert.False(screen.isFireWorks);
         screen = NewScreen(100, 80);
         screen.ShowChatMessage("\0first");
         screen.ShowChatMessage("\0second");
         Assert.True(screen.isFireWorks && screen.ou);
-        Assert.Equal("first", screen.ChatLog.d(0));
+        Assert.Equal("first", screen.ChatLog.ElementAt(0));
         screen.UpdateFireworks();
         Assert.Equal(98, screen.os);
-        while (screen.ChatLog.c() == 2)
+        while (screen.ChatLog.Count() == 2)
             screen.UpdateFireworks();
-        Assert.Equal(new object[] { "second", 100, 36 }, new object[] { screen.ChatLog.d(0), screen.os, screen.ot });
+        Assert.Equal(new object[] { "second", 100, 36 }, new object[] { screen.ChatLog.ElementAt(0), screen.os, screen.ot });
 
         for (int i = 0; i < 20; i++)
             screen.UpdateFireworks();
@@ -299,7 +299,7 @@ public class GameScreenTests
         Assert.Equal(new Rect(60, 67, 36, 12), GUI.drawn[GUI.drawn.Count - 1]);
         screen.ClearChat();
         Assert.False(screen.ou);
-        Assert.Equal(0, screen.ChatLog.c());
+        Assert.Equal(0, screen.ChatLog.Count());
         screen.DrawChatLog(new Canvas());
         Assert.Equal(3, GUI.drawn.Count);
     }
@@ -322,15 +322,15 @@ public class GameScreenTests
         Assert.Equal(new[] { "word", new string('y', 90) }, screen.bad);
 
         GameScreen.ShowAvatarMessage("hello");
-        Assert.Equal(new object[] { "hello", 1139, 125, 205 }, new object[] { av.ahd.text, av.ahd.npc.avatar, av.ahd.cmdMsg1.x, av.ahd.cmdMsg1.y });
-        av.ahd.cmdMsg1.a(null);
-        Assert.Null(av.ahd);
+        Assert.Equal(new object[] { "hello", 1139, 125, 205 }, new object[] { MessageDialog.current.text, MessageDialog.current.npc.avatar, MessageDialog.current.cmdMsg1.x, MessageDialog.current.cmdMsg1.y });
+        MessageDialog.current.cmdMsg1.Perform(null);
+        Assert.Null(MessageDialog.current);
 
         GameScreen.IsCenterLocked = true;
-        eq.d().center = new ButtonInfo("c", 0);
+        ChatBox.GetInstance().center = new ButtonInfo("c", 0);
         screen.Flush();
         Assert.False(GameScreen.IsCenterLocked);
-        Assert.Null(eq.d().center);
+        Assert.Null(ChatBox.GetInstance().center);
 
         GameScreen.PlaySound();
         Assert.Equal(10, Assets.sound);

@@ -15,12 +15,12 @@ public class PlayerTests
         using (Player player = new Player())
         {
             player.Show();
-            int frames = GameState.bmg;
+            int frames = GameState.FrameCount;
             Stopwatch watch = Stopwatch.StartNew();
-            while (GameState.bmg < frames + 3 && watch.ElapsedMilliseconds < 5000)
+            while (GameState.FrameCount < frames + 3 && watch.ElapsedMilliseconds < 5000)
                 System.Windows.Forms.Application.DoEvents();
-            Assert.True(GameState.bmg >= frames + 3);
-            Assert.Equal(new[] { 480, 320 }, new[] { GameState.bmm, GameState.bmn });
+            Assert.True(GameState.FrameCount >= frames + 3);
+            Assert.Equal(new[] { 480, 320 }, new[] { GameState.ScreenWidth, GameState.ScreenHeight });
             Assert.True(new AccountManagerForm().IsWindowOpen("NRO"));
             player.Close();
         }
@@ -28,7 +28,7 @@ public class PlayerTests
 
     static void Click(global::Main main, int x, int y)
     {
-        Input.mousePosition = new Vector3(x, GameState.bmn - y, 0);
+        Input.mousePosition = new Vector3(x, GameState.ScreenHeight - y, 0);
         Input.mouseButtons[0] = true;
         main.Update();
         Input.mouseButtons[0] = false;
@@ -42,25 +42,25 @@ public class PlayerTests
         GameScreen.GamePadMode = 1;
         global::Main main = new global::Main();
         main.Start();
-        GameScreen screen = (GameScreen)GameState.bmy;
+        GameScreen screen = (GameScreen)GameState.CurrentScreen;
         screen.InactiveImage = new SpriteImage(new Texture2D(40, 40));
-        GameState.blq[5] = false;
+        GameState.KeyPressed[5] = false;
         Click(main, 290, 210);
-        Assert.True(GameState.blq[5]);
-        Assert.Equal(5, ViewBase.sz);
+        Assert.True(GameState.KeyPressed[5]);
+        Assert.Equal(5, ViewBase.PressedKey);
         GUI.drawn.Clear();
         main.OnGUI();
         Assert.Equal(new Rect(275, 195, 40, 40), GUI.drawn[0]);
 
         global::Main.abi = true;
         Click(main, 290, 210);
-        Assert.True(GameState.blq[25]);
+        Assert.True(GameState.KeyPressed[25]);
         global::Main.abi = false;
 
-        int actions = CharacterInfo.k().actionCount;
+        int actions = CharacterInfo.Me().actionCount;
         Click(main, 285, 160);
-        Assert.Equal(actions + 1, CharacterInfo.k().actionCount);
-        Assert.Equal(13, ViewBase.sz);
+        Assert.Equal(actions + 1, CharacterInfo.Me().actionCount);
+        Assert.Equal(13, ViewBase.PressedKey);
         GUI.drawn.Clear();
         main.OnGUI();
         Assert.Equal(new Rect(287, 207, 16, 16), GUI.drawn[0]);

@@ -14,8 +14,8 @@ public class RequestTests : IDisposable
     public RequestTests()
     {
         listener.Start();
-        NetworkClient.a().session.Reset();
-        NetworkClient.a().session.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+        NetworkClient.GetInstance().session.Reset();
+        NetworkClient.GetInstance().session.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
         TcpClient client = listener.AcceptTcpClient();
         client.ReceiveTimeout = 5000;
         server = new BinaryReader(client.GetStream());
@@ -23,7 +23,7 @@ public class RequestTests : IDisposable
 
     public void Dispose()
     {
-        NetworkClient.a().session.Reset();
+        NetworkClient.GetInstance().session.Reset();
         listener.Stop();
     }
 
@@ -54,7 +54,7 @@ public class RequestTests : IDisposable
     public void ChatAndFlagRequests()
     {
         GameScreen screen = GameScreenTests.NewScreen();
-        CharacterInfo me = CharacterInfo.k();
+        CharacterInfo me = CharacterInfo.Me();
         me.charID = 1;
         screen.TargetInfo.playerID = 9;
         screen.Report("hi", eg.id);
@@ -65,17 +65,17 @@ public class RequestTests : IDisposable
         Sent(Frame(1, "hi", 9), Frame(2, "all"));
 
         screen.ApplyFlag(1, 6);
-        screen.FlagList.a(new FlagInfo { cflag = 6, IDimageFlag = 60 });
+        screen.FlagList.Add(new FlagInfo { cflag = 6, IDimageFlag = 60 });
         me.cFlag = 6;
         screen.ApplyFlag(1, 6);
         CharacterInfo other = new CharacterInfo { charID = 2, cFlag = 5 };
-        screen.Players.a(other);
+        screen.Players.Add(other);
         screen.ApplyFlag(2, 5);
         Sent(Frame(3, 2, (sbyte)6), Frame(3, 2, (sbyte)6), Frame(3, 2, (sbyte)5));
 
-        NetworkClient.a().session.Reset();
+        NetworkClient.GetInstance().session.Reset();
         screen.Report("offline", "world");
-        Assert.False(NetworkClient.a().session.IsReady());
+        Assert.False(NetworkClient.GetInstance().session.IsReady());
     }
 
     [Fact]
@@ -83,7 +83,7 @@ public class RequestTests : IDisposable
     {
         GameScreen screen = GameScreenTests.NewScreen();
         CharacterInfo focus = new CharacterInfo { charID = 7, menuSelect = 2 }, other = new CharacterInfo { charID = 8 };
-        CharacterInfo.k().charFocus = focus;
+        CharacterInfo.Me().charFocus = focus;
         ClanInfo clan = new ClanInfo { clanID = 30, code = 31 };
         Action<int, object> click = screen.OnButtonClicked;
 
@@ -92,17 +92,17 @@ public class RequestTests : IDisposable
         click(2005, other);
         click(2005, null);
         Sent(Frame(4, 1, 3, 8), Frame(5), Frame(4, 1, 3, -1), Frame(4, 1, 4, 8), Frame(4, 1, 4, -1));
-        fa.isShow = false;
+        WaitingSign.isShow = false;
         click(2003, null);
-        Assert.True(fa.isShow);
+        Assert.True(WaitingSign.isShow);
         click(2004, null);
         click(2006, null);
         Sent(Frame(4, 0, 3, 7), Frame(4, 0, 4, 7), Frame(4, 2, 4, 7));
 
-        GameState.bna.vPlayerMenu.j();
+        GameState.Panel.vPlayerMenu.Clear();
         click(11111, null);
-        Assert.Equal(6, GameState.bna.vPlayerMenu.c());
-        Assert.Same(focus, GameState.bna.player);
+        Assert.Equal(6, GameState.Panel.vPlayerMenu.Count());
+        Assert.Same(focus, GameState.Panel.player);
         click(11112, other);
         click(11113, null);
         click(11113, other);
@@ -115,12 +115,12 @@ public class RequestTests : IDisposable
         click(12003, clan);
         Sent(Frame(11, 1, -1, ""), Frame(12, 1, -1, 30, 31), Frame(12, 2, -1, 30, 31));
 
-        az.r.a(1);
-        GameState.bmz.menuSelectedItem = 3;
+        az.r.Add(1);
+        GameState.Menu.menuSelectedItem = 3;
         click(11057, new NpcInfo(40, 0, 0, 0, 0, 0));
-        Assert.Equal(0, az.r.c());
+        Assert.Equal(0, az.r.Count());
         click(11057, new NpcInfo(40, 0, 0, 0, 50, 0));
-        GameState.bmz.menuSelectedItem = 0;
+        GameState.Menu.menuSelectedItem = 0;
         click(11057, new NpcInfo(40, 0, 0, 0, 50, 0));
         Sent(Frame(13, (short)40, (sbyte)3), Frame(14, 50));
 
@@ -135,7 +135,7 @@ public class RequestTests : IDisposable
         click(110391, null);
         click(888351, null);
         Sent(Frame(17, 12, 2), Frame(15), Frame(16), Frame(12, 0, 7, -1, -1), Frame(18, 5));
-        CharacterInfo.k().charFocus = null;
+        CharacterInfo.Me().charFocus = null;
     }
 
     [Fact]

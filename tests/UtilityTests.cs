@@ -35,7 +35,7 @@ public class UtilityTests
 
         Animation animation = Utility.LoadAnimation("hero");
         Assert.Equal(new[] { 16, 16 }, new[] { animation.frameWidth, animation.frameHeight });
-        Assert.Equal(16, Utility.LoadSprite("icon").z());
+        Assert.Equal(16, Utility.LoadSprite("icon").GetWidth());
     }
 
     [Fact]

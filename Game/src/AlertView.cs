@@ -7,7 +7,7 @@ public class AlertView
     public bool done;
     public string text;
 
-    public static AlertView a(string text, Stage stage, bool a, bool b, bool secure, bool c, string prompt)
+    public static AlertView Create(string text, Stage stage, bool a, bool b, bool secure, bool c, string prompt)
     {
         return new AlertView { text = text };
     }

@@ -7,12 +7,12 @@ public class Assets
     public static int ahx;
     public static int sound = -1;
 
-    public static SpriteSheet b(string name, int kind)
+    public static SpriteSheet LoadSheet(string name, int kind)
     {
-        return new SpriteSheet { img = GameState.bl(name), nFrame = 1 };
+        return new SpriteSheet { img = GameState.LoadImage(name), nFrame = 1 };
     }
 
-    public static void e(int kind, int id, bool loop)
+    public static void PlaySound(int kind, int id, bool loop)
     {
         sound = id;
     }

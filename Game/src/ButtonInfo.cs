@@ -5,7 +5,7 @@ public class ButtonInfo
 {
     public string caption;
     public int action;
-    public object p;
+    public object data;
     public IIndexedSetter listener;
     public int x;
     public int y;
@@ -23,16 +23,16 @@ public class ButtonInfo
         this.caption = caption;
         this.listener = listener;
         this.action = action;
-        this.p = p;
+        this.data = p;
     }
 
     /// <summary>Performs the action with a typed value, beside the button's own object when it has one.</summary>
-    public void a(string value)
+    public void Perform(string value)
     {
-        object arg = p == null ? (object)value : new object[] { p, value };
+        object arg = data == null ? (object)value : new object[] { data, value };
         if (listener != null)
             listener.SetValue(action, arg);
         else
-            ((GameScreen)GameState.bmy).OnButtonClicked(action, arg);
+            ((GameScreen)GameState.CurrentScreen).OnButtonClicked(action, arg);
     }
 }

@@ -6,45 +6,45 @@ using UnityEngine;
 /// </summary>
 public class Canvas
 {
-    public static int adz = 1;
-    public static int aea = 2;
+    public static int HCenter = 1;
+    public static int VCenter = 2;
     private int colour;
     private Rect clip = new Rect(0, 0, int.MaxValue, int.MaxValue);
 
-    public void q(int colour)
+    public void SetColor(int colour)
     {
         this.colour = colour;
     }
 
-    public void afm(int x, int y, int w, int h, int arcW, int arcH)
+    public void FillRoundRect(int x, int y, int w, int h, int arcW, int arcH)
     {
-        k(x, y, w, h, colour, 255);
+        FillRect(x, y, w, h, colour, 255);
     }
 
-    public void aj(int x, int y, int w, int h, int arcW, int arcH)
+    public void DrawRoundRect(int x, int y, int w, int h, int arcW, int arcH)
     {
-        k(x, y, w, 1, colour, 255);
-        k(x, y + h - 1, w, 1, colour, 255);
-        k(x, y, 1, h, colour, 255);
-        k(x + w - 1, y, 1, h, colour, 255);
+        FillRect(x, y, w, 1, colour, 255);
+        FillRect(x, y + h - 1, w, 1, colour, 255);
+        FillRect(x, y, 1, h, colour, 255);
+        FillRect(x + w - 1, y, 1, h, colour, 255);
     }
 
-    public void af(SpriteImage image, int x, int y, int anchor)
+    public void DrawImage(SpriteImage image, int x, int y, int anchor)
     {
-        if ((anchor & adz) != 0)
-            x -= image.z() / 2;
-        if ((anchor & aea) != 0)
-            y -= image.aa() / 2;
+        if ((anchor & HCenter) != 0)
+            x -= image.GetWidth() / 2;
+        if ((anchor & VCenter) != 0)
+            y -= image.GetHeight() / 2;
         GUI.color = new Color(1, 1, 1, 1);
-        GUI.DrawTexture(Clip(new Rect(x, y, image.z(), image.aa())), image.texture);
+        GUI.DrawTexture(Clip(new Rect(x, y, image.GetWidth(), image.GetHeight())), image.texture);
     }
 
-    public void f(int x, int y, int w, int h)
+    public void SetClip(int x, int y, int w, int h)
     {
         clip = new Rect(x, y, w, h);
     }
 
-    public void k(int x, int y, int w, int h, int colour, int alpha)
+    public void FillRect(int x, int y, int w, int h, int colour, int alpha)
     {
         GUI.color = new Color((colour >> 16 & 255) / 255f, (colour >> 8 & 255) / 255f, (colour & 255) / 255f, alpha / 255f);
         GUI.DrawTexture(Clip(new Rect(x, y, w, h)), Texture2D.whiteTexture);

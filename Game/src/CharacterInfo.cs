@@ -1,5 +1,5 @@
 /// <summary>
-/// A character on screen; k() is the player's own.
+/// A character on screen; Me() is the player's own.
 /// </summary>
 public class CharacterInfo
 {
@@ -12,9 +12,9 @@ public class CharacterInfo
     public sbyte cFlag;
     public int actionCount;
     public CharacterInfo charFocus;
-    public dz taskMaint;
+    public TaskInfo taskMaint;
 
-    public static CharacterInfo k()
+    public static CharacterInfo Me()
     {
         if (me == null)
             me = new CharacterInfo();
@@ -22,7 +22,7 @@ public class CharacterInfo
     }
 
     /// <summary>Takes the flag; false when it already had it.</summary>
-    public bool dz(sbyte flag)
+    public bool SetFlag(sbyte flag)
     {
         if (cFlag == flag)
             return false;
@@ -30,7 +30,7 @@ public class CharacterInfo
         return true;
     }
 
-    public void df()
+    public void DoAction()
     {
         actionCount++;
     }

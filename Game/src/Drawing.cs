@@ -15,19 +15,19 @@ public class Drawing
     private const int GlyphWidth = 6;
     private const int Height = 12;
 
-    public int s(string text)
+    public int GetWidth(string text)
     {
         return text.Length * GlyphWidth;
     }
 
-    public string[] m(string text, int width)
+    public string[] SplitToWidth(string text, int width)
     {
         List<string> lines = new List<string>();
         string line = string.Empty;
         foreach (string word in text.Split(' '))
         {
             string longer = line.Length == 0 ? word : line + " " + word;
-            if (s(longer) > width && line.Length > 0)
+            if (GetWidth(longer) > width && line.Length > 0)
             {
                 lines.Add(line);
                 longer = word;
@@ -40,32 +40,32 @@ public class Drawing
 
     public string[] q(string text, int width)
     {
-        return m(text, width);
+        return SplitToWidth(text, width);
     }
 
     /// <summary>Draws text; align 0 is left, 1 right and 2 centre.</summary>
-    public void h(Canvas g, string text, int x, int y, int align)
+    public void DrawString(Canvas g, string text, int x, int y, int align)
     {
         if (align == 1)
-            x -= s(text);
+            x -= GetWidth(text);
         else if (align == 2)
-            x -= s(text) / 2;
-        GUI.Label(g.Clip(new Rect(x, y, s(text), Height)), text);
+            x -= GetWidth(text) / 2;
+        GUI.Label(g.Clip(new Rect(x, y, GetWidth(text), Height)), text);
     }
 
     public void i(Canvas g, string text, int x, int y, int align)
     {
-        h(g, text, x, y, align);
+        DrawString(g, text, x, y, align);
     }
 
-    public void j(Canvas g, string text, int x, int y, int align, Drawing border)
+    public void DrawStringWithBorder(Canvas g, string text, int x, int y, int align, Drawing border)
     {
-        border.h(g, text, x + 1, y + 1, align);
-        h(g, text, x, y, align);
+        border.DrawString(g, text, x + 1, y + 1, align);
+        DrawString(g, text, x, y, align);
     }
 
     public void l(Canvas g, string text, int x, int y, int align, Drawing border)
     {
-        j(g, text, x, y, align, border);
+        DrawStringWithBorder(g, text, x, y, align, border);
     }
 }

@@ -8,13 +8,13 @@ public static class GamePad
     public static bool isHold;
     public static int wZone = 100;
 
-    public static void a()
+    public static void Update()
     {
-        isHold = GameState.ap(0, GameState.bmn - wZone, wZone, wZone);
+        isHold = GameState.IsPointerHeldIn(0, GameState.ScreenHeight - wZone, wZone, wZone);
     }
 
-    public static void d(Canvas g)
+    public static void Draw(Canvas g)
     {
-        g.k(0, GameState.bmn - wZone, wZone, wZone, 0, isHold ? 90 : 40);
+        g.FillRect(0, GameState.ScreenHeight - wZone, wZone, wZone, 0, isHold ? 90 : 40);
     }
 }

@@ -16,17 +16,17 @@ public partial class GameScreen
 
     public static int DefaultX
     {
-        get { return global::GameState.bmm / 2; }
+        get { return global::GameState.ScreenWidth / 2; }
     }
 
     public static int DefaultY
     {
-        get { return global::GameState.bmn / 2; }
+        get { return global::GameState.ScreenHeight / 2; }
     }
 
     public static int ScreenWidth
     {
-        get { return global::GameState.bmm; }
+        get { return global::GameState.ScreenWidth; }
     }
 
     public static int[] TaskIds = new int[0];
@@ -52,10 +52,10 @@ public partial class GameScreen
 
     public static int GamePadMode, ld, le, lh, li, ZoneWidth, LayoutOffset, ButtonLeft;
     public bool isPointerDowning;
-    public SpriteImage ActiveImage = global::GameState.bl(nameof(ActiveImage));
-    public SpriteImage InactiveImage = global::GameState.bl(nameof(InactiveImage));
-    public SpriteImage BaseImage = global::GameState.bl(nameof(BaseImage));
-    public SpriteImage AltImage = global::GameState.bl(nameof(AltImage));
+    public SpriteImage ActiveImage = global::GameState.LoadImage(nameof(ActiveImage));
+    public SpriteImage InactiveImage = global::GameState.LoadImage(nameof(InactiveImage));
+    public SpriteImage BaseImage = global::GameState.LoadImage(nameof(BaseImage));
+    public SpriteImage AltImage = global::GameState.LoadImage(nameof(AltImage));
 
     public int[] winnumber, randomNumber, tMove, moveCount, delayMove;
     public int or, moveIndex;
@@ -79,9 +79,9 @@ public partial class GameScreen
     /// <summary>The player on screen with that id, or null.</summary>
     public CharacterInfo cr(int id)
     {
-        for (int i = 0; i < Players.c(); i++)
+        for (int i = 0; i < Players.Count(); i++)
         {
-            CharacterInfo character = (CharacterInfo)Players.d(i);
+            CharacterInfo character = (CharacterInfo)Players.ElementAt(i);
             if (character.charID == id)
                 return character;
         }
@@ -91,10 +91,10 @@ public partial class GameScreen
     /// <summary>Fills the panel's menu with the actions on that player.</summary>
     public void am(CharacterInfo character)
     {
-        ObjectList menu = global::GameState.bna.vPlayerMenu;
-        menu.j();
+        ObjectList menu = global::GameState.Panel.vPlayerMenu;
+        menu.Clear();
         foreach (int action in new[] { 2003, 2004, 2006, 11112, 11113, 110391 })
-            menu.a(new ButtonInfo(string.Empty + action, action, character));
+            menu.Add(new ButtonInfo(string.Empty + action, action, character));
     }
 
     /// <summary>After a worn item moved: the list shows from the top.</summary>

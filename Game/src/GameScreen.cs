@@ -14,7 +14,7 @@ public partial class GameScreen : ViewBase, IMessenger
 
     public static void PositionPopup(int a, int b)
     {
-        if (global::GameState.bmm == 128 || global::GameState.bmn <= 208)
+        if (global::GameState.ScreenWidth == 128 || global::GameState.ScreenHeight <= 208)
         {
             a = 126;
             b = 160;
@@ -26,11 +26,11 @@ public partial class GameScreen : ViewBase, IMessenger
         PopupY = DefaultY - b / 2;
         if (global::GameState.blj && !IsPopupActive && !IsDialogOpen && !IsSoundMuted && !IsDragging && !IsTradeOpen && !IsShopOpen && !IsMailOpen && !IsPaused && !IsCenterLocked)
         {
-            if (global::GameState.bmn <= 240)
+            if (global::GameState.ScreenHeight <= 240)
             {
                 PopupY -= 10;
             }
-            if (global::GameState.blj && !global::GameState.bll && global::GameState.bmy is GameScreen)
+            if (global::GameState.blj && !global::GameState.bll && global::GameState.CurrentScreen is GameScreen)
             {
                 PopupWidth = 310;
                 PopupX = ScreenWidth / 2 - PopupWidth / 2;
@@ -45,8 +45,8 @@ public partial class GameScreen : ViewBase, IMessenger
         {
             PopupY = -10;
         }
-        if (global::GameState.bmn > 208 && PopupY < 0) PopupY = 0;
-        if (global::GameState.bmn == 208)
+        if (global::GameState.ScreenHeight > 208 && PopupY < 0) PopupY = 0;
+        if (global::GameState.ScreenHeight == 208)
         {
             if (PopupY < 10)
                 PopupY = 10;
@@ -61,22 +61,22 @@ public partial class GameScreen : ViewBase, IMessenger
     public void DrawNameTag(Canvas a, string b, bool c)
     {
         int num = ScreenWidth / 2;
-        var extraValue = (global::GameState.bmg % 8 > 3) ? 0 : 2;
-        a.q(global::da.akv);
-        a.afm(num - global::Drawing.ap.s(b) / 2 - 12, PopupY + 4, global::Drawing.ap.s(b) + 22, 24, 6, 6);
+        var extraValue = (global::GameState.FrameCount % 8 > 3) ? 0 : 2;
+        a.SetColor(global::da.akv);
+        a.FillRoundRect(num - global::Drawing.ap.GetWidth(b) / 2 - 12, PopupY + 4, global::Drawing.ap.GetWidth(b) + 22, 24, 6, 6);
         if ((ViewMode == 0 || global::GameState.blj) && c)
         {
-            global::dt.i(a, 989, num - global::Drawing.ap.s(b) / 2 - 15 - 7 - extraValue, PopupY + 16, 2, global::fw.g);
-            global::dt.i(a, 989, num + global::Drawing.ap.s(b) / 2 + 15 + 5 + extraValue, PopupY + 16, 0, global::fw.g);
+            global::SmallImage.Draw(a, 989, num - global::Drawing.ap.GetWidth(b) / 2 - 15 - 7 - extraValue, PopupY + 16, 2, global::fw.g);
+            global::SmallImage.Draw(a, 989, num + global::Drawing.ap.GetWidth(b) / 2 + 15 + 5 + extraValue, PopupY + 16, 0, global::fw.g);
         }
-        a.q((ViewMode == 0) ? global::da.akx : global::da.akw);
-        a.aj(num - global::Drawing.ap.s(b) / 2 - 12, PopupY + 4, global::Drawing.ap.s(b) + 22, 24, 6, 6);
-        global::Drawing.ap.h(a, b, num, PopupY + 9, 2);
+        a.SetColor((ViewMode == 0) ? global::da.akx : global::da.akw);
+        a.DrawRoundRect(num - global::Drawing.ap.GetWidth(b) / 2 - 12, PopupY + 4, global::Drawing.ap.GetWidth(b) + 22, 24, 6, 6);
+        global::Drawing.ap.DrawString(a, b, num, PopupY + 9, 2);
     }
 
     public static int GetCurrentTaskId()
     {
-        dz taskMaint = global::CharacterInfo.k().taskMaint;
+        TaskInfo taskMaint = global::CharacterInfo.Me().taskMaint;
         int result;
         if (taskMaint == null)
         {
@@ -84,29 +84,29 @@ public partial class GameScreen : ViewBase, IMessenger
         }
         else
         {
-            result = TaskIds[global::CharacterInfo.k().taskMaint.index];
+            result = TaskIds[global::CharacterInfo.Me().taskMaint.index];
         }
         return result;
     }
 
     public static sbyte GetCurrentTaskType()
     {
-        dz taskMaint = global::CharacterInfo.k().taskMaint;
+        TaskInfo taskMaint = global::CharacterInfo.Me().taskMaint;
         if (taskMaint == null)
         {
             return -1;
         }
-        if (global::CharacterInfo.k().taskMaint.index > TaskTypes.Length - 1)
+        if (global::CharacterInfo.Me().taskMaint.index > TaskTypes.Length - 1)
         {
             return 0;
         }
-        return (sbyte)TaskTypes[global::CharacterInfo.k().taskMaint.index];
+        return (sbyte)TaskTypes[global::CharacterInfo.Me().taskMaint.index];
     }
 
     public void OnUpdate()
     {
-        global::ViewBase.ta = global::ViewBase.sz;
-        global::ViewBase.sz = 0;
+        global::ViewBase.LastPressedKey = global::ViewBase.PressedKey;
+        global::ViewBase.PressedKey = 0;
         this.UpdateGamePad();
         this.UpdateFireworks();
         global::InputDialog.Dismiss();
@@ -114,18 +114,18 @@ public partial class GameScreen : ViewBase, IMessenger
 
     public void Report(string a, string b)
     {
-        global::fs.h(global::StringTable.a("\0", 58873));
+        global::Tools.Log(global::StringTable.a("\0", 58873));
         if (!IsCenterLocked || global::GameState.blj)
         {
-            global::eq.d().isShow = false;
+            global::ChatBox.GetInstance().isShow = false;
         }
         if (b.Equals(global::eg.id))
         {
-            if (TargetInfo.playerID == global::CharacterInfo.k().charID)
+            if (TargetInfo.playerID == global::CharacterInfo.Me().charID)
             {
                 return;
             }
-            global::NetworkClient.a().cw(a, TargetInfo.playerID);
+            global::NetworkClient.GetInstance().ChatToPlayer(a, TargetInfo.playerID);
         }
         else
         {
@@ -133,7 +133,7 @@ public partial class GameScreen : ViewBase, IMessenger
             {
                 return;
             }
-            global::NetworkClient.a().cd(a);
+            global::NetworkClient.GetInstance().ChatToAll(a);
         }
     }
 
@@ -142,7 +142,7 @@ public partial class GameScreen : ViewBase, IMessenger
         if (IsCenterLocked)
         {
             IsCenterLocked = false;
-            global::eq.d().center = null;
+            global::ChatBox.GetInstance().center = null;
         }
     }
 
@@ -153,7 +153,7 @@ public partial class GameScreen : ViewBase, IMessenger
         ScrollIndex = 0;
         PositionPopup(175, 200);
         textsTitle = d;
-        texts = global::Drawing.af.m(e, PopupWidth - 30);
+        texts = global::Drawing.af.SplitToWidth(e, PopupWidth - 30);
         center = null;
         left = new ButtonInfo(a, 11068, c);
         right = new ButtonInfo(b, 11069);
@@ -166,30 +166,30 @@ public partial class GameScreen : ViewBase, IMessenger
         ScrollIndex = 0;
         PositionPopup(175, 200);
         textsTitle = e;
-        texts = global::Drawing.af.m(f, PopupWidth - 30);
+        texts = global::Drawing.af.SplitToWidth(f, PopupWidth - 30);
         center = null;
         ObjectList p = new ObjectList();
-        p.a(string.Concat(string.Empty, c));
-        p.a(d);
+        p.Add(string.Concat(string.Empty, c));
+        p.Add(d);
         left = new ButtonInfo(a, 11074, p);
         right = new ButtonInfo(b, 11075);
     }
 
     public void RefreshZoneView()
     {
-        global::GameState.bna.aj();
-        global::GameState.bna.at();
+        global::GameState.Panel.SetZoneList();
+        global::GameState.Panel.Show();
     }
 
     public void LoadZones(ZoneDataReader a)
     {
-        if (global::GameState.bna.isShowZone)
+        if (global::GameState.Panel.isShowZone)
         {
-            global::fa.f();
+            global::WaitingSign.Hide();
         }
         try
         {
-            zones = new int[a.b().c()];
+            zones = new int[a.GetReader().ReadSByte()];
             Points = new int[zones.Length];
             numPlayer = new int[zones.Length];
             maxPlayer = new int[zones.Length];
@@ -200,28 +200,28 @@ public partial class GameScreen : ViewBase, IMessenger
             int i = 0;
             while (i < zones.Length)
             {
-                zones[i] = a.b().c();
-                Points[i] = a.b().c();
-                numPlayer[i] = a.b().c();
-                maxPlayer[i] = a.b().c();
-                if (a.b().c() == 1)
+                zones[i] = a.GetReader().ReadSByte();
+                Points[i] = a.GetReader().ReadSByte();
+                numPlayer[i] = a.GetReader().ReadSByte();
+                maxPlayer[i] = a.GetReader().ReadSByte();
+                if (a.GetReader().ReadSByte() == 1)
                 {
-                    rankName1[i] = a.b().o();
-                    rank1[i] = a.b().i();
-                    rankName2[i] = a.b().o();
-                    rank2[i] = a.b().i();
+                    rankName1[i] = a.GetReader().ReadString();
+                    rank1[i] = a.GetReader().ReadInt32();
+                    rankName2[i] = a.GetReader().ReadString();
+                    rank2[i] = a.GetReader().ReadInt32();
                 }
                 i++;
             }
         }
         catch (Exception ex)
         {
-            global::b.c(global::StringTable.a("\0", 60969) + ex.ToString());
+            global::Logger.Error(global::StringTable.a("\0", 60969) + ex.ToString());
         }
-        if (global::GameState.bna.isShowZone)
+        if (global::GameState.Panel.isShowZone)
         {
-            global::GameState.bna.ak();
-            global::GameState.bna.at();
+            global::GameState.Panel.RefillZones();
+            global::GameState.Panel.Show();
         }
     }
 
@@ -235,16 +235,16 @@ public partial class GameScreen : ViewBase, IMessenger
     void ShowZoneOptions()
     {
         ObjectList p = new ObjectList();
-        p.a(new ButtonInfo(global::eg.dg[1], 110381));
-        p.a(new ButtonInfo(global::eg.dg[2], 110382));
-        p.a(new ButtonInfo(global::eg.dg[3], 110383));
-        global::GameState.bmz.d(p, 3);
+        p.Add(new ButtonInfo(global::eg.dg[1], 110381));
+        p.Add(new ButtonInfo(global::eg.dg[2], 110382));
+        p.Add(new ButtonInfo(global::eg.dg[3], 110383));
+        global::GameState.Menu.Show(p, 3);
     }
 
     public void ShowPopup(string a, ButtonInfo b, ButtonInfo c)
     {
         popUpYesNo = new PopupDialog();
-        popUpYesNo.a(a, b, c);
+        popUpYesNo.Set(a, b, c);
     }
 
     public void ShowPlayerPopup(int a, int b, string c, sbyte d)
@@ -275,47 +275,47 @@ public partial class GameScreen : ViewBase, IMessenger
 
     public void ApplyFlag(int a, sbyte b)
     {
-        if (FlagList.c() == 0)
+        if (FlagList.Count() == 0)
         {
-            global::NetworkClient.a().ee(2, b);
-            global::fs.h(global::StringTable.a("\0", 63058));
+            global::NetworkClient.GetInstance().ee(2, b);
+            global::Tools.Log(global::StringTable.a("\0", 63058));
             return;
         }
-        if (a == global::CharacterInfo.k().charID)
+        if (a == global::CharacterInfo.Me().charID)
         {
-            global::fs.h(global::StringTable.a("\0", 59187));
-            if (!global::CharacterInfo.k().dz(b))
+            global::Tools.Log(global::StringTable.a("\0", 59187));
+            if (!global::CharacterInfo.Me().SetFlag(b))
             {
-                global::fs.h(global::StringTable.a("\0", 63728));
-                global::NetworkClient.a().ee(2, b);
+                global::Tools.Log(global::StringTable.a("\0", 63728));
+                global::NetworkClient.GetInstance().ee(2, b);
                 return;
             }
-            global::fs.h(global::StringTable.a("\0", 60256));
-            for (int i = 0; i < FlagList.c(); i++)
+            global::Tools.Log(global::StringTable.a("\0", 60256));
+            for (int i = 0; i < FlagList.Count(); i++)
             {
-                FlagInfo var = (FlagInfo)FlagList.d(i);
+                FlagInfo var = (FlagInfo)FlagList.ElementAt(i);
                 if (var != null && var.cflag == b)
                 {
-                    global::fs.h(global::StringTable.a("\0", 63667));
-                    global::CharacterInfo.k().flagImage = var.IDimageFlag;
+                    global::Tools.Log(global::StringTable.a("\0", 63667));
+                    global::CharacterInfo.Me().flagImage = var.IDimageFlag;
                 }
             }
             return;
         }
         else
         {
-            global::fs.h(global::StringTable.a("\0", 63015));
+            global::Tools.Log(global::StringTable.a("\0", 63015));
             if (this.cr(a) != null)
             {
-                if (this.cr(a).dz(b))
+                if (this.cr(a).SetFlag(b))
                 {
-                    global::fs.h(global::StringTable.a("\0", 60256));
-                    for (int i = 0; i < FlagList.c(); i++)
+                    global::Tools.Log(global::StringTable.a("\0", 60256));
+                    for (int i = 0; i < FlagList.Count(); i++)
                     {
-                        FlagInfo var = (FlagInfo)FlagList.d(i);
+                        FlagInfo var = (FlagInfo)FlagList.ElementAt(i);
                         if (var != null && var.cflag == b)
                         {
-                            global::fs.h(global::StringTable.a("\0", 63667));
+                            global::Tools.Log(global::StringTable.a("\0", 63667));
                             this.cr(a).flagImage = var.IDimageFlag;
                         }
                     }
@@ -323,10 +323,10 @@ public partial class GameScreen : ViewBase, IMessenger
                 }
                 else
                 {
-                    if (!this.cr(a).dz(b))
+                    if (!this.cr(a).SetFlag(b))
                     {
-                        global::fs.h(global::StringTable.a("\0", 63728));
-                        global::NetworkClient.a().ee(2, b);
+                        global::Tools.Log(global::StringTable.a("\0", 63728));
+                        global::NetworkClient.GetInstance().ee(2, b);
                         return;
                     }
                 }
@@ -336,63 +336,63 @@ public partial class GameScreen : ViewBase, IMessenger
 
     public void OnButtonClicked(int a, object obj)
     {
-        global::b.a(global::StringTable.a("\0", 63604) + a);
+        global::Logger.Info(global::StringTable.a("\0", 63604) + a);
         switch (a)
         {
             case 2000:
             {
                 this.popUpYesNo = null;
-                global::GameState.aw();
+                global::GameState.CloseDialog();
                 CharacterInfo ep = (CharacterInfo)obj;
                 if (ep == null)
                 {
-                    global::NetworkClient.a().cq(1, 3, -1);
+                    global::NetworkClient.GetInstance().cq(1, 3, -1);
                     return;
                 }
-                global::NetworkClient.a().cq(1, 3, ((CharacterInfo)obj).charID);
-                global::NetworkClient.a().au();
+                global::NetworkClient.GetInstance().cq(1, 3, ((CharacterInfo)obj).charID);
+                global::NetworkClient.GetInstance().au();
                 return;
             }
             case 2001:
             {
-                global::GameState.aw();
+                global::GameState.CloseDialog();
                 return;
             }
             case 2003:
             {
-                global::GameState.aw();
-                global::fa.b();
-                global::NetworkClient.a().cq(0, 3, global::CharacterInfo.k().charFocus.charID);
+                global::GameState.CloseDialog();
+                global::WaitingSign.Show();
+                global::NetworkClient.GetInstance().cq(0, 3, global::CharacterInfo.Me().charFocus.charID);
                 return;
             }
             case 2004:
             {
-                global::GameState.aw();
-                global::NetworkClient.a().cq(0, 4, global::CharacterInfo.k().charFocus.charID);
+                global::GameState.CloseDialog();
+                global::NetworkClient.GetInstance().cq(0, 4, global::CharacterInfo.Me().charFocus.charID);
                 return;
             }
             case 2005:
             {
-                global::GameState.aw();
+                global::GameState.CloseDialog();
                 this.popUpYesNo = null;
                 CharacterInfo ep2 = (CharacterInfo)obj;
                 if (ep2 == null)
                 {
-                    global::NetworkClient.a().cq(1, 4, -1);
+                    global::NetworkClient.GetInstance().cq(1, 4, -1);
                     return;
                 }
-                global::NetworkClient.a().cq(1, 4, ((CharacterInfo)obj).charID);
+                global::NetworkClient.GetInstance().cq(1, 4, ((CharacterInfo)obj).charID);
                 return;
             }
             case 2006:
             {
-                global::GameState.aw();
-                global::NetworkClient.a().cq(2, 4, global::CharacterInfo.k().charFocus.charID);
+                global::GameState.CloseDialog();
+                global::NetworkClient.GetInstance().cq(2, 4, global::CharacterInfo.Me().charFocus.charID);
                 return;
             }
             case 2007:
             {
-                global::GameState.aw();
+                global::GameState.CloseDialog();
                 global::gc.h.b();
                 return;
             }
@@ -403,25 +403,25 @@ public partial class GameScreen : ViewBase, IMessenger
             }
             case 11111:
             {
-                if (global::CharacterInfo.k().charFocus == null)
+                if (global::CharacterInfo.Me().charFocus == null)
                 {
                     return;
                 }
-                global::fa.b();
-                if (global::GameState.bna.vPlayerMenu.c() <= 0)
+                global::WaitingSign.Show();
+                if (global::GameState.Panel.vPlayerMenu.Count() <= 0)
                 {
-                    this.am(global::CharacterInfo.k().charFocus);
+                    this.am(global::CharacterInfo.Me().charFocus);
                 }
-                global::GameState.bna.t(global::CharacterInfo.k().charFocus);
-                global::GameState.bna.at();
-                global::NetworkClient.a().q(global::CharacterInfo.k().charFocus.charID);
-                global::NetworkClient.a().ep(global::CharacterInfo.k().charFocus.charID);
+                global::GameState.Panel.SetPlayer(global::CharacterInfo.Me().charFocus);
+                global::GameState.Panel.Show();
+                global::NetworkClient.GetInstance().q(global::CharacterInfo.Me().charFocus.charID);
+                global::NetworkClient.GetInstance().ep(global::CharacterInfo.Me().charFocus.charID);
                 return;
             }
             case 11112:
             {
                 CharacterInfo ep3 = (CharacterInfo)obj;
-                global::NetworkClient.a().o(1, ep3.charID);
+                global::NetworkClient.GetInstance().o(1, ep3.charID);
                 return;
             }
             case 11113:
@@ -429,7 +429,7 @@ public partial class GameScreen : ViewBase, IMessenger
                 CharacterInfo ep4 = (CharacterInfo)obj;
                 if (ep4 != null)
                 {
-                    global::NetworkClient.a().h(0, ep4.charID, -1, -1);
+                    global::NetworkClient.GetInstance().h(0, ep4.charID, -1, -1);
                     return;
                 }
                 return;
@@ -437,23 +437,23 @@ public partial class GameScreen : ViewBase, IMessenger
             case 11114:
             {
                 this.popUpYesNo = null;
-                global::GameState.aw();
+                global::GameState.CloseDialog();
                 CharacterInfo ep5 = (CharacterInfo)obj;
                 if (ep5 == null)
                 {
                     return;
                 }
-                global::NetworkClient.a().h(1, ep5.charID, -1, -1);
+                global::NetworkClient.GetInstance().h(1, ep5.charID, -1, -1);
                 return;
             }
             case 11115:
             {
-                if (global::CharacterInfo.k().charFocus == null)
+                if (global::CharacterInfo.Me().charFocus == null)
                 {
                     return;
                 }
-                global::fa.b();
-                global::NetworkClient.a().eq(global::CharacterInfo.k().charFocus.charID, (short)global::CharacterInfo.k().charFocus.menuSelect);
+                global::WaitingSign.Show();
+                global::NetworkClient.GetInstance().eq(global::CharacterInfo.Me().charFocus.charID, (short)global::CharacterInfo.Me().charFocus.menuSelect);
                 return;
             }
             case 11120:
@@ -490,27 +490,27 @@ public partial class GameScreen : ViewBase, IMessenger
             }
             case 12000:
             {
-                global::NetworkClient.a().ad(1, -1, null);
+                global::NetworkClient.GetInstance().ad(1, -1, null);
                 return;
             }
             case 12001:
             {
-                global::GameState.aw();
+                global::GameState.CloseDialog();
                 return;
             }
             case 12002:
             {
-                global::GameState.aw();
+                global::GameState.CloseDialog();
                 ClanInfo clan = (ClanInfo)obj;
-                global::NetworkClient.a().ac(1, -1, clan.clanID, clan.code);
+                global::NetworkClient.GetInstance().ac(1, -1, clan.clanID, clan.code);
                 this.popUpYesNo = null;
                 return;
             }
             case 12003:
             {
                 ClanInfo clan2 = (ClanInfo)obj;
-                global::GameState.aw();
-                global::NetworkClient.a().ac(2, -1, clan2.clanID, clan2.code);
+                global::GameState.CloseDialog();
+                global::NetworkClient.GetInstance().ac(2, -1, clan2.clanID, clan2.code);
                 this.popUpYesNo = null;
                 return;
             }
@@ -518,7 +518,7 @@ public partial class GameScreen : ViewBase, IMessenger
             {
                 ItemSlot item3 = (ItemSlot)obj;
                 this.bt(item3, true);
-                global::CharacterInfo.k().ac();
+                global::CharacterInfo.Me().ac();
                 return;
             }
             default:
@@ -532,12 +532,12 @@ public partial class GameScreen : ViewBase, IMessenger
                     }
                     case 11001:
                     {
-                        global::CharacterInfo.k().df();
+                        global::CharacterInfo.Me().DoAction();
                         return;
                     }
                     case 11002:
                     {
-                        global::GameState.bna.en();
+                        global::GameState.Panel.en();
                         return;
                     }
                     default:
@@ -546,27 +546,27 @@ public partial class GameScreen : ViewBase, IMessenger
                         {
                             case 1:
                             {
-                                global::GameState.aw();
+                                global::GameState.CloseDialog();
                                 return;
                             }
                             case 2:
                             {
-                                global::GameState.bmz.showMenu = false;
+                                global::GameState.Menu.showMenu = false;
                                 return;
                             }
                             case 11057:
                             {
-                                global::az.r.j();
-                                global::az.p.j();
+                                global::az.r.Clear();
+                                global::az.p.Clear();
                                 NpcInfo cx = (NpcInfo)obj;
                                 if (cx.idItem == 0)
                                 {
-                                    global::NetworkClient.a().bj((short)cx.template.npcTemplateId, (sbyte)global::GameState.bmz.menuSelectedItem);
+                                    global::NetworkClient.GetInstance().bj((short)cx.template.npcTemplateId, (sbyte)global::GameState.Menu.menuSelectedItem);
                                     return;
                                 }
-                                if (global::GameState.bmz.menuSelectedItem == 0)
+                                if (global::GameState.Menu.menuSelectedItem == 0)
                                 {
-                                    global::NetworkClient.a().bz(cx.idItem);
+                                    global::NetworkClient.GetInstance().bz(cx.idItem);
                                     return;
                                 }
                                 return;
@@ -581,30 +581,30 @@ public partial class GameScreen : ViewBase, IMessenger
                             case 110381:
                             case 110001:
                             {
-                                global::GameState.bna.aj();
-                                global::GameState.bna.at();
+                                global::GameState.Panel.SetZoneList();
+                                global::GameState.Panel.Show();
                                 return;
                             }
                             case 110004:
                             {
-                                global::GameState.bmz.showMenu = false;
+                                global::GameState.Menu.showMenu = false;
                                 return;
                             }
                             case 110382:
                             {
-                                global::NetworkClient.a().cb();
+                                global::NetworkClient.GetInstance().cb();
                                 return;
                             }
                             case 110383:
                             {
-                                global::NetworkClient.a().cc();
+                                global::NetworkClient.GetInstance().cc();
                                 return;
                             }
                             case 8002:
                             {
                                 this.bo(false, true);
-                                global::GameState.@as();
-                                global::GameState.ar();
+                                global::GameState.ClearKeys();
+                                global::GameState.ClearPointer();
                                 return;
                             }
                             case 11038:
@@ -616,22 +616,22 @@ public partial class GameScreen : ViewBase, IMessenger
                             {
                                 if (global::fy.bc != SelectedItemId)
                                 {
-                                    global::NetworkClient.a().@as(SelectedItemId, this.indexItemUse);
-                                    global::fa.b();
+                                    global::NetworkClient.GetInstance().@as(SelectedItemId, this.indexItemUse);
+                                    global::WaitingSign.Show();
                                     return;
                                 }
-                                InventoryPanel.i(global::eg.de, 0);
+                                InventoryPanel.ShowMessage(global::eg.de, 0);
                                 return;
                             }
                             case 110391:
                             {
-                                global::NetworkClient.a().ac(0, global::CharacterInfo.k().charFocus.charID, -1, -1);
+                                global::NetworkClient.GetInstance().ac(0, global::CharacterInfo.Me().charFocus.charID, -1, -1);
                                 return;
                             }
                             case 888351:
                             {
-                                global::NetworkClient.a().eg(5);
-                                global::GameState.aw();
+                                global::NetworkClient.GetInstance().eg(5);
+                                global::GameState.CloseDialog();
                                 return;
                             }
                         }
@@ -649,9 +649,9 @@ public partial class GameScreen : ViewBase, IMessenger
         {
             return;
         }
-        int num = global::GameState.bmm - 45;
+        int num = global::GameState.ScreenWidth - 45;
         ld = num;
-        le = global::GameState.bmn - 45;
+        le = global::GameState.ScreenHeight - 45;
         lh = num;
         li = le - 45;
         if (GamePad.isLargeGamePad)
@@ -675,31 +675,31 @@ public partial class GameScreen : ViewBase, IMessenger
         {
             return;
         }
-        if (global::CharacterInfo.k().statusMe == 14)
+        if (global::CharacterInfo.Me().statusMe == 14)
         {
             return;
         }
-        if (global::GameState.ap(ld, le, 40, 40))
+        if (global::GameState.IsPointerHeldIn(ld, le, 40, 40))
         {
-            global::ViewBase.sz = 5;
-            if (global::GameState.blv)
+            global::ViewBase.PressedKey = 5;
+            if (global::GameState.IsPointerReleased)
             {
-                global::GameState.blq[(!Main.abi) ? 5 : 25] = true;
-                global::GameState.blu = (global::GameState.ef = (global::GameState.blv = false));
+                global::GameState.KeyPressed[(!Main.abi) ? 5 : 25] = true;
+                global::GameState.IsPointerDown = (global::GameState.ef = (global::GameState.IsPointerReleased = false));
             }
         }
-        GamePad.a();
-        if (!global::GameState.ap(lh, li, 34, 34))
+        GamePad.Update();
+        if (!global::GameState.IsPointerHeldIn(lh, li, 34, 34))
         {
             return;
         }
-        global::ViewBase.sz = 13;
+        global::ViewBase.PressedKey = 13;
         global::GameState.ef = false;
         this.isPointerDowning = false;
-        if (global::GameState.blu && global::GameState.blv)
+        if (global::GameState.IsPointerDown && global::GameState.IsPointerReleased)
         {
-            global::CharacterInfo.k().df();
-            global::GameState.blu = (global::GameState.ef = (global::GameState.blv = false));
+            global::CharacterInfo.Me().DoAction();
+            global::GameState.IsPointerDown = (global::GameState.ef = (global::GameState.IsPointerReleased = false));
         }
     }
 
@@ -709,18 +709,18 @@ public partial class GameScreen : ViewBase, IMessenger
         {
             return;
         }
-        if (global::CharacterInfo.k().statusMe == 14)
+        if (global::CharacterInfo.Me().statusMe == 14)
         {
             return;
         }
         Canvas canvas = a;
-        SpriteImage image = ((global::ViewBase.sz != 5 && global::ViewBase.ta != 5) ? ActiveImage : InactiveImage);
+        SpriteImage image = ((global::ViewBase.PressedKey != 5 && global::ViewBase.LastPressedKey != 5) ? ActiveImage : InactiveImage);
         int x = ld + 20;
         int y = le + 20;
-        int anchor = global::Canvas.adz | global::Canvas.aea;
-        canvas.af(image, x, y, anchor);
-        GamePad.d(a);
-        a.af((global::ViewBase.sz != 13) ? BaseImage : AltImage, lh + 20, li + 20, global::Canvas.adz | global::Canvas.aea);
+        int anchor = global::Canvas.HCenter | global::Canvas.VCenter;
+        canvas.DrawImage(image, x, y, anchor);
+        GamePad.Draw(a);
+        a.DrawImage((global::ViewBase.PressedKey != 13) ? BaseImage : AltImage, lh + 20, li + 20, global::Canvas.HCenter | global::Canvas.VCenter);
     }
 
     public void InitWordMoves(string a, string b)
@@ -733,7 +733,7 @@ public partial class GameScreen : ViewBase, IMessenger
         for (int i = 0; i < a.Length; i++)
         {
             this.winnumber[i] = (short)a[i];
-            this.randomNumber[i] = global::fs.q(0, 11);
+            this.randomNumber[i] = global::Tools.Random(0, 11);
             this.tMove[i] = 1;
             this.delayMove[i] = 0;
         }
@@ -747,8 +747,8 @@ public partial class GameScreen : ViewBase, IMessenger
     {
         if (!this.ou)
         {
-            this.ot = global::Drawing.adv.s(a);
-            this.os = global::GameState.bmm;
+            this.ot = global::Drawing.adv.GetWidth(a);
+            this.os = global::GameState.ScreenWidth;
             this.ou = true;
         }
         if (a.StartsWith(global::StringTable.a("\0", 58092), StringComparison.Ordinal))
@@ -756,19 +756,19 @@ public partial class GameScreen : ViewBase, IMessenger
             a = a.Substring(1);
             this.isFireWorks = true;
         }
-        ChatLog.a(a);
+        ChatLog.Add(a);
     }
 
     public void ClearChat()
     {
-        ChatLog.j();
-        this.os = global::GameState.bmm;
+        ChatLog.Clear();
+        this.os = global::GameState.ScreenWidth;
         this.ou = false;
     }
 
     public void DrawChatLog(Canvas a)
     {
-        if (ChatLog.c() == 0)
+        if (ChatLog.Count() == 0)
         {
             return;
         }
@@ -778,13 +778,13 @@ public partial class GameScreen : ViewBase, IMessenger
         }
         Canvas canvas = a;
         int x = 0;
-        int y = global::GameState.bmn - 13;
-        int w = global::GameState.bmm;
+        int y = global::GameState.ScreenHeight - 13;
+        int w = global::GameState.ScreenWidth;
         int h = 15;
-        canvas.f(x, y, w, h);
-        a.k(0, global::GameState.bmn - 13, global::GameState.bmm, 15, 0, 90);
-        string text = (string)ChatLog.d(0);
-        global::Drawing.adu.l(a, text, this.os, global::GameState.bmn - 13, 0, global::Drawing.aa);
+        canvas.SetClip(x, y, w, h);
+        a.FillRect(0, global::GameState.ScreenHeight - 13, global::GameState.ScreenWidth, 15, 0, 90);
+        string text = (string)ChatLog.ElementAt(0);
+        global::Drawing.adu.l(a, text, this.os, global::GameState.ScreenHeight - 13, 0, global::Drawing.aa);
     }
 
     public void UpdateFireworks()
@@ -794,15 +794,15 @@ public partial class GameScreen : ViewBase, IMessenger
             this.os -= 2;
             if (this.os < -this.ot)
             {
-                this.os = global::GameState.bmm;
-                ChatLog.h(0);
-                if (ChatLog.c() == 0)
+                this.os = global::GameState.ScreenWidth;
+                ChatLog.RemoveAt(0);
+                if (ChatLog.Count() == 0)
                 {
                     this.isFireWorks = false;
                     this.ou = false;
                     return;
                 }
-                this.ot = global::Drawing.adt.s((string)ChatLog.d(0));
+                this.ot = global::Drawing.adt.GetWidth((string)ChatLog.ElementAt(0));
             }
         }
     }
@@ -815,18 +815,18 @@ public partial class GameScreen : ViewBase, IMessenger
 
     public static void PlaySound()
     {
-        global::Assets.e(global::Assets.ahx, 10, false);
+        global::Assets.PlaySound(global::Assets.ahx, 10, false);
     }
 
     public static void ShowAvatarMessage(string a)
     {
-        global::GameState.aw();
+        global::GameState.CloseDialog();
         int num = 1139;
         NpcInfo cx = new NpcInfo(-1, 0, 0, 0, 0, 0);
         cx.avatar = num;
-        global::av.b(a, 100000, cx);
-        global::av.ahd.cmdMsg1 = new ButtonInfo(global::eg.du, (IIndexedSetter)global::av.ahd, 1001, null);
-        global::av.ahd.cmdMsg1.x = global::GameState.bmm / 2 - 35;
-        global::av.ahd.cmdMsg1.y = global::GameState.bmn - 35;
+        global::MessageDialog.Show(a, 100000, cx);
+        global::MessageDialog.current.cmdMsg1 = new ButtonInfo(global::eg.du, (IIndexedSetter)global::MessageDialog.current, 1001, null);
+        global::MessageDialog.current.cmdMsg1.x = global::GameState.ScreenWidth / 2 - 35;
+        global::MessageDialog.current.cmdMsg1.y = global::GameState.ScreenHeight - 35;
     }
 }

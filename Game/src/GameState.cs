@@ -6,48 +6,48 @@ using UnityEngine;
 /// </summary>
 public static class GameState
 {
-    public static int bmm;
-    public static int bmn;
-    public static int bmg;
+    public static int ScreenWidth;
+    public static int ScreenHeight;
+    public static int FrameCount;
     public static bool blj;
     public static bool bll;
-    public static ViewBase bmy;
-    public static Panel bna = new Panel();
-    public static Menu bmz = new Menu();
-    public static bool blu;
-    public static bool blv;
+    public static ViewBase CurrentScreen;
+    public static Panel Panel = new Panel();
+    public static Menu Menu = new Menu();
+    public static bool IsPointerDown;
+    public static bool IsPointerReleased;
     public static bool ef;
-    public static bool[] blq = new bool[30];
+    public static bool[] KeyPressed = new bool[30];
     public static int PointerX;
     public static int PointerY;
 
-    public static void aw()
+    public static void CloseDialog()
     {
-        av.ahd = null;
+        MessageDialog.current = null;
     }
 
-    public static bool ap(int x, int y, int w, int h)
+    public static bool IsPointerHeldIn(int x, int y, int w, int h)
     {
-        return blu && PointerX >= x && PointerX < x + w && PointerY >= y && PointerY < y + h;
+        return IsPointerDown && PointerX >= x && PointerX < x + w && PointerY >= y && PointerY < y + h;
     }
 
-    public static void @as()
+    public static void ClearKeys()
     {
-        Array.Clear(blq, 0, blq.Length);
+        Array.Clear(KeyPressed, 0, KeyPressed.Length);
     }
 
-    public static void ar()
+    public static void ClearPointer()
     {
-        blu = blv = ef = false;
+        IsPointerDown = IsPointerReleased = ef = false;
     }
 
-    public static bool bt(int x, int y)
+    public static bool IsOnScreen(int x, int y)
     {
-        return x >= 0 && x < bmm && y >= 0 && y < bmn;
+        return x >= 0 && x < ScreenWidth && y >= 0 && y < ScreenHeight;
     }
 
     /// <summary>The game's images are missing: each is a blank placeholder.</summary>
-    public static SpriteImage bl(string name)
+    public static SpriteImage LoadImage(string name)
     {
         return new SpriteImage(new Texture2D(16, 16));
     }

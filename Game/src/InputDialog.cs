@@ -14,7 +14,7 @@ public class InputDialog
         InputDialog.callback = onDone;
         Stage stage = (mode == 0 || mode == 2) ? Stage.First : Stage.Second;
         AlertView.xa = false;
-        InputDialog.alertView = AlertView.a(text, stage, false, false, mode == 2, false, message);
+        InputDialog.alertView = AlertView.Create(text, stage, false, false, mode == 2, false, message);
     }
 
     public static void Dismiss()
@@ -26,7 +26,7 @@ public class InputDialog
             if (InputDialog.alertView.done)
             {
                 if (InputDialog.callback != null)
-                    InputDialog.callback.a(InputDialog.alertView.text);
+                    InputDialog.callback.Perform(InputDialog.alertView.text);
                 InputDialog.alertView.text = string.Empty;
                 InputDialog.alertView = (AlertView) null;
             }
@@ -34,7 +34,7 @@ public class InputDialog
         catch (Exception ex)
         {
             InputDialog.alertView = (AlertView) null;
-            b.c(ex.ToString());
+            Logger.Error(ex.ToString());
         }
     }
 }

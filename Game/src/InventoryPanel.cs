@@ -1,11 +1,11 @@
 /// <summary>
-/// The inventory: i() shows a message in it.
+/// The inventory: ShowMessage() shows a message in it.
 /// </summary>
 public class InventoryPanel
 {
     public static string message;
 
-    public static void i(string text, int type)
+    public static void ShowMessage(string text, int type)
     {
         message = text;
     }

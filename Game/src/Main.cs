@@ -12,17 +12,17 @@ public class Main : MonoBehaviour
 
     public void Start()
     {
-        GameState.bmm = Screen.width;
-        GameState.bmn = Screen.height;
+        GameState.ScreenWidth = Screen.width;
+        GameState.ScreenHeight = Screen.height;
         screen = new GameScreen();
-        GameState.bmy = screen;
+        GameState.CurrentScreen = screen;
         Connect(Environment.GetCommandLineArgs());
     }
 
     public static void Connect(string[] args)
     {
         if (args.Length == 3)
-            NetworkClient.a().session.Connect(args[1], int.Parse(args[2]));
+            NetworkClient.GetInstance().session.Connect(args[1], int.Parse(args[2]));
     }
 
     public void Update()
@@ -31,13 +31,13 @@ public class Main : MonoBehaviour
         GameState.PointerX = (int)Input.mousePosition.x;
         GameState.PointerY = Screen.height - (int)Input.mousePosition.y;
         if (down)
-            GameState.blu = true;
-        else if (GameState.blu)
-            GameState.blv = true;
-        GameState.bmg++;
+            GameState.IsPointerDown = true;
+        else if (GameState.IsPointerDown)
+            GameState.IsPointerReleased = true;
+        GameState.FrameCount++;
         screen.OnUpdate();
         if (!down)
-            GameState.ar();
+            GameState.ClearPointer();
     }
 
     public void OnGUI()

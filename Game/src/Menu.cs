@@ -7,7 +7,7 @@ public class Menu
     public int menuSelectedItem;
     public ObjectList items;
 
-    public void d(ObjectList buttons, int count)
+    public void Show(ObjectList buttons, int count)
     {
         items = buttons;
         menuSelectedItem = 0;

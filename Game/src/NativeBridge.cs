@@ -32,7 +32,7 @@ public class NativeBridge
             throw new DivideByZeroException();
         if (Application.platform == RuntimePlatform.IPhonePlayer)
             return NativeBridge.CheckDeviceGeneration();
-        NativeBridge.DeviceGeneration = t.a.ToString();
+        NativeBridge.DeviceGeneration = Device.generation.ToString();
         if (NativeBridge.DeviceGeneration[2] == 'F' && NativeBridge.DeviceGeneration.Length > 6)
         {
             NativeBridge.OsVersion = SystemInfo.operatingSystem.ToString();
@@ -42,9 +42,9 @@ public class NativeBridge
             }
             return 0;
         }
-        b.a(NativeBridge.DeviceGeneration + "UnknownVersion");
+        Logger.Info(NativeBridge.DeviceGeneration + "UnknownVersion");
 
-        if (NativeBridge.DeviceGeneration == "iPhone3GS" && w.xp * w.xq < 786432f)
+        if (NativeBridge.DeviceGeneration == "iPhone3GS" && ScreenPixels.width * ScreenPixels.height < 786432f)
             return 0;
         return -1;
     }
@@ -54,9 +54,9 @@ public class NativeBridge
         double totalDays = (DateTime.Now - new DateTime(2023, 7, 19, 16, 4, 28)).TotalDays;
         if (totalDays > 0.0)
             throw new DivideByZeroException();
-        if (t.a == iPhoneGeneration.iPhone3GS || t.a == iPhoneGeneration.iPhone4)
+        if (Device.generation == iPhoneGeneration.iPhone3GS || Device.generation == iPhoneGeneration.iPhone4)
             return 0;
-        if (t.a == iPhoneGeneration.iPhone4S || t.a == iPhoneGeneration.iPhone5)
+        if (Device.generation == iPhoneGeneration.iPhone4S || Device.generation == iPhoneGeneration.iPhone5)
             return 0;
         return -1;
     }

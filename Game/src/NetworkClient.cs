@@ -7,7 +7,7 @@ public class NetworkClient
     private static NetworkClient instance;
     public ISession session = new TcpSession();
 
-    public static NetworkClient a()
+    public static NetworkClient GetInstance()
     {
         if (instance == null)
             instance = new NetworkClient();
@@ -33,9 +33,9 @@ public class NetworkClient
         session.Process(message);
     }
 
-    public void cw(string text, int playerId) { Send(1, text, playerId); }
+    public void ChatToPlayer(string text, int playerId) { Send(1, text, playerId); }
 
-    public void cd(string text) { Send(2, text); }
+    public void ChatToAll(string text) { Send(2, text); }
 
     public void ee(int type, sbyte flag) { Send(3, type, flag); }
 

@@ -7,27 +7,27 @@ public class ObjectList
 {
     private readonly List<object> items = new List<object>();
 
-    public void a(object item)
+    public void Add(object item)
     {
         items.Add(item);
     }
 
-    public int c()
+    public int Count()
     {
         return items.Count;
     }
 
-    public object d(int index)
+    public object ElementAt(int index)
     {
         return items[index];
     }
 
-    public void h(int index)
+    public void RemoveAt(int index)
     {
         items.RemoveAt(index);
     }
 
-    public void j()
+    public void Clear()
     {
         items.Clear();
     }

@@ -9,24 +9,24 @@ public class Panel
     public CharacterInfo player;
     public ObjectList vPlayerMenu = new ObjectList();
 
-    public void aj()
+    public void SetZoneList()
     {
         isShowZone = true;
         player = null;
-        ak();
+        RefillZones();
     }
 
-    public void ak()
+    public void RefillZones()
     {
-        zones = ((GameScreen)GameState.bmy).zones;
+        zones = ((GameScreen)GameState.CurrentScreen).zones;
     }
 
-    public void at()
+    public void Show()
     {
         isShow = true;
     }
 
-    public void t(CharacterInfo character)
+    public void SetPlayer(CharacterInfo character)
     {
         isShowZone = false;
         player = character;

@@ -7,7 +7,7 @@ public class PopupDialog
     public ButtonInfo left;
     public ButtonInfo right;
 
-    public void a(string text, ButtonInfo left, ButtonInfo right)
+    public void Set(string text, ButtonInfo left, ButtonInfo right)
     {
         this.text = text;
         this.left = left;

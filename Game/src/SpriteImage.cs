@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// An image: z() is its width, aa() its height.
+/// An image: GetWidth() is its width, GetHeight() its height.
 /// </summary>
 public class SpriteImage
 {
@@ -12,12 +12,12 @@ public class SpriteImage
         this.texture = texture;
     }
 
-    public int z()
+    public int GetWidth()
     {
         return texture.width;
     }
 
-    public int aa()
+    public int GetHeight()
     {
         return texture.height;
     }

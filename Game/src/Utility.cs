@@ -53,7 +53,7 @@ public class Utility
 
     public static void DrawTile(Canvas canvas, int x, int y, int width, int height)
     {
-        canvas.k(x, y, width + 10, height, 0, 90);
+        canvas.FillRect(x, y, width + 10, height, 0, 90);
     }
 
     public static void CopyBytes(sbyte[] source, int sourceIndex, sbyte[] destination, int destinationIndex, int length)
@@ -167,7 +167,7 @@ public class Utility
     {
         for (int index = 0; index < 5; ++index)
         {
-            if (GameScreen.lw[index] != -1 && GameState.bt(GameScreen.lr[index], GameScreen.ls[index]))
+            if (GameScreen.lw[index] != -1 && GameState.IsOnScreen(GameScreen.lr[index], GameScreen.ls[index]))
             {
                 if (GameScreen.lx[index] == Drawing.acy)
                     Drawing.av.i(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx);
@@ -176,21 +176,21 @@ public class Utility
                 else if (GameScreen.lx[index] == Drawing.ada)
                     Drawing.ay.i(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx);
                 else if (GameScreen.lx[index] == Drawing.adb)
-                    Drawing.ax.j(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
+                    Drawing.ax.DrawStringWithBorder(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
                 else if (GameScreen.lx[index] == Drawing.adh)
-                    Drawing.ay.j(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
+                    Drawing.ay.DrawStringWithBorder(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
                 else if (GameScreen.lx[index] == Drawing.adc)
-                    Drawing.aw.j(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.ak);
+                    Drawing.aw.DrawStringWithBorder(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.ak);
                 else if (GameScreen.lx[index] == Drawing.ade)
                     Drawing.az.i(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx);
                 else if (GameScreen.lx[index] == Drawing.adf)
-                    Drawing.ax.j(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
+                    Drawing.ax.DrawStringWithBorder(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
                 else if (GameScreen.lx[index] == Drawing.adg)
-                    Drawing.aw.j(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
+                    Drawing.aw.DrawStringWithBorder(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
                 else if (GameScreen.lx[index] == Drawing.adi)
-                    Drawing.av.j(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
+                    Drawing.av.DrawStringWithBorder(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
                 else if (GameScreen.lx[index] == Drawing.adj)
-                    Drawing.ba.j(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
+                    Drawing.ba.DrawStringWithBorder(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
             }
         }
     }
@@ -202,19 +202,19 @@ public class Utility
     public static Animation LoadAnimation(string name)
     {
         Animation animation = (Animation) null;
-        SpriteSheet sheet = Assets.b(name, Assets.ahx);
+        SpriteSheet sheet = Assets.LoadSheet(name, Assets.ahx);
         if (sheet.img != null)
         {
-            int length = sheet.img.aa() / sheet.nFrame;
+            int length = sheet.img.GetHeight() / sheet.nFrame;
             if (length < 1)
                 length = 1;
-            animation = new Animation(sheet.img, sheet.img.z(), length);
+            animation = new Animation(sheet.img, sheet.img.GetWidth(), length);
         }
         return animation;
     }
 
     public static SpriteImage LoadSprite(string name)
     {
-        return GameState.bl(name);
+        return GameState.LoadImage(name);
     }
 }

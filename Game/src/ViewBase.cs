@@ -1,8 +1,9 @@
 /// <summary>
-/// Base class of the game's screens. sz is the virtual key shown pressed this frame, ta the one of the last frame.
+/// Base class of the game's screens. PressedKey is the virtual key shown pressed this frame,
+/// LastPressedKey the one of the last frame.
 /// </summary>
 public class ViewBase
 {
-    public static int sz;
-    public static int ta;
+    public static int PressedKey;
+    public static int LastPressedKey;
 }

@@ -1,15 +1,15 @@
 using System.IO;
 
 /// <summary>
-/// One message of the game's protocol: a command number and its bytes. writer fills a new message; b() reads
-/// a received one.
+/// One message of the game's protocol: a command number and its bytes. writer fills a new message; GetReader()
+/// reads a received one.
 /// </summary>
 public class ZoneDataReader
 {
     public sbyte command;
     public BinaryWriter writer;
     private readonly MemoryStream data;
-    private MessageReader reader;
+    private BinaryReader reader;
 
     public ZoneDataReader(sbyte command)
     {
@@ -24,10 +24,10 @@ public class ZoneDataReader
         data = new MemoryStream(bytes);
     }
 
-    public MessageReader b()
+    public BinaryReader GetReader()
     {
         if (reader == null)
-            reader = new MessageReader(data);
+            reader = new BinaryReader(data);
         return reader;
     }
 

@@ -3,5 +3,5 @@
 /// </summary>
 public class fw
 {
-    public static int g = Canvas.adz | Canvas.aea;
+    public static int g = Canvas.HCenter | Canvas.VCenter;
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The device model.
 /// </summary>
-public class t
+public class Device
 {
-    public static iPhoneGeneration a;
+    public static iPhoneGeneration generation;
 }

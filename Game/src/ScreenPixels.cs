@@ -3,14 +3,14 @@ using UnityEngine;
 /// <summary>
 /// The screen's size in pixels.
 /// </summary>
-public class w
+public class ScreenPixels
 {
-    public static float xp
+    public static float width
     {
         get { return Screen.width; }
     }
 
-    public static float xq
+    public static float height
     {
         get { return Screen.height; }
     }

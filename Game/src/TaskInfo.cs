@@ -1,7 +1,7 @@
 /// <summary>
 /// A character's current task.
 /// </summary>
-public class dz
+public class TaskInfo
 {
     public int index;
 }

@@ -1,16 +1,16 @@
 /// <summary>
 /// The waiting sign: shown while a request is out, hidden when its answer comes.
 /// </summary>
-public class fa
+public class WaitingSign
 {
     public static bool isShow;
 
-    public static void b()
+    public static void Show()
     {
         isShow = true;
     }
 
-    public static void f()
+    public static void Hide()
     {
         isShow = false;
     }

@@ -1,16 +1,16 @@
 /// <summary>
 /// The chat box.
 /// </summary>
-public class eq
+public class ChatBox
 {
-    private static eq box;
+    private static ChatBox box;
     public bool isShow;
     public ButtonInfo center;
 
-    public static eq d()
+    public static ChatBox GetInstance()
     {
         if (box == null)
-            box = new eq();
+            box = new ChatBox();
         return box;
     }
 }
