@@ -201,7 +201,7 @@ public class GameScreenTests
         Assert.DoesNotContain(carried, screen.BagItems);
         Assert.Equal(0, CharacterInfo.Me().menuSelect);
 
-        screen.jy = 3;
+        screen.SelectedEquipIndex = 3;
         screen.center = new ButtonInfo("c", 0);
         screen.OnButtonClicked(11059, null);
         Assert.Null(screen.EquipItems[3]);
@@ -283,13 +283,13 @@ public class GameScreenTests
         screen = NewScreen(100, 80);
         screen.ShowChatMessage("\0first");
         screen.ShowChatMessage("\0second");
-        Assert.True(screen.isFireWorks && screen.ou);
+        Assert.True(screen.isFireWorks && screen.isChatScrolling);
         Assert.Equal("first", screen.ChatLog.ElementAt(0));
         screen.UpdateFireworks();
-        Assert.Equal(98, screen.os);
+        Assert.Equal(98, screen.chatX);
         while (screen.ChatLog.Count() == 2)
             screen.UpdateFireworks();
-        Assert.Equal(new object[] { "second", 100, 36 }, new object[] { screen.ChatLog.ElementAt(0), screen.os, screen.ot });
+        Assert.Equal(new object[] { "second", 100, 36 }, new object[] { screen.ChatLog.ElementAt(0), screen.chatX, screen.chatWidth });
 
         for (int i = 0; i < 20; i++)
             screen.UpdateFireworks();
@@ -298,7 +298,7 @@ public class GameScreenTests
         Assert.Equal(3, GUI.drawn.Count);
         Assert.Equal(new Rect(60, 67, 36, 12), GUI.drawn[GUI.drawn.Count - 1]);
         screen.ClearChat();
-        Assert.False(screen.ou);
+        Assert.False(screen.isChatScrolling);
         Assert.Equal(0, screen.ChatLog.Count());
         screen.DrawChatLog(new Canvas());
         Assert.Equal(3, GUI.drawn.Count);
@@ -317,9 +317,9 @@ public class GameScreenTests
         Assert.InRange(GameScreen.LastUpdateTime, before, Utility.GetUnixTimeMillis());
 
         screen.SetFilteredText(new string('x', 90));
-        Assert.Equal(new[] { new string('x', 90) }, screen.bad);
+        Assert.Equal(new[] { new string('x', 90) }, screen.filteredLines);
         screen.SetFilteredText("word " + new string('y', 90));
-        Assert.Equal(new[] { "word", new string('y', 90) }, screen.bad);
+        Assert.Equal(new[] { "word", new string('y', 90) }, screen.filteredLines);
 
         GameScreen.ShowAvatarMessage("hello");
         Assert.Equal(new object[] { "hello", 1139, 125, 205 }, new object[] { MessageDialog.current.text, MessageDialog.current.npc.avatar, MessageDialog.current.cmdMsg1.x, MessageDialog.current.cmdMsg1.y });

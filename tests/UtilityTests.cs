@@ -23,10 +23,10 @@ public class UtilityTests
         Assert.Equal(14, GUI.drawn.Count);
 
         GameScreen.lw = new[] { 0, 0, 0, -1, -1 };
-        GameScreen.lq = new[] { "a", "bb", "ccc", null, null };
-        GameScreen.lr = new[] { 10, 400, 100, 0, 0 };
-        GameScreen.ls = new[] { 10, 10, 50, 0, 0 };
-        GameScreen.lx = new[] { Drawing.acz, Drawing.acz, Drawing.adb, 0, 0 };
+        GameScreen.EntityTexts = new[] { "a", "bb", "ccc", null, null };
+        GameScreen.EntityX = new[] { 10, 400, 100, 0, 0 };
+        GameScreen.EntityY = new[] { 10, 10, 50, 0, 0 };
+        GameScreen.EntityStyles = new[] { Drawing.acz, Drawing.acz, Drawing.adb, 0, 0 };
         GUI.drawn.Clear();
         Utility.DrawEntities(canvas);
         Assert.Equal(3, GUI.drawn.Count);

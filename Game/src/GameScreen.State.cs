@@ -48,9 +48,9 @@ public partial class GameScreen
     public ObjectList Players = new ObjectList();
     public ItemSlot[] BagItems = new ItemSlot[20];
     public ItemSlot[] EquipItems = new ItemSlot[10];
-    public int jy, SelectedItemId, indexItemUse;
+    public int SelectedEquipIndex, SelectedItemId, indexItemUse;
 
-    public static int GamePadMode, ld, le, lh, li, ZoneWidth, LayoutOffset, ButtonLeft;
+    public static int GamePadMode, KeyButtonX, KeyButtonY, ActionButtonX, ActionButtonY, ZoneWidth, LayoutOffset, ButtonLeft;
     public bool isPointerDowning;
     public SpriteImage ActiveImage = global::GameState.LoadImage(nameof(ActiveImage));
     public SpriteImage InactiveImage = global::GameState.LoadImage(nameof(InactiveImage));
@@ -62,14 +62,14 @@ public partial class GameScreen
     public string oq;
     public static long LastUpdateTime, PreviousUpdateTime;
 
-    public bool ou, isFireWorks;
-    public int ot, os;
+    public bool isChatScrolling, isFireWorks;
+    public int chatWidth, chatX;
     public static bool IsBubbleEnabled = true;
-    public string oy;
-    public string[] bad;
+    public string filteredText;
+    public string[] filteredLines;
 
-    public static string[] lq = new string[5];
-    public static int[] lr = new int[5], ls = new int[5], lw = { -1, -1, -1, -1, -1 }, lx = new int[5];
+    public static string[] EntityTexts = new string[5];
+    public static int[] EntityX = new int[5], EntityY = new int[5], lw = { -1, -1, -1, -1, -1 }, EntityStyles = new int[5];
 
     public GameScreen()
     {
@@ -77,7 +77,7 @@ public partial class GameScreen
     }
 
     /// <summary>The player on screen with that id, or null.</summary>
-    public CharacterInfo cr(int id)
+    public CharacterInfo FindPlayer(int id)
     {
         for (int i = 0; i < Players.Count(); i++)
         {
@@ -89,7 +89,7 @@ public partial class GameScreen
     }
 
     /// <summary>Fills the panel's menu with the actions on that player.</summary>
-    public void am(CharacterInfo character)
+    public void FillPlayerMenu(CharacterInfo character)
     {
         ObjectList menu = global::GameState.Panel.vPlayerMenu;
         menu.Clear();
@@ -98,19 +98,19 @@ public partial class GameScreen
     }
 
     /// <summary>After a worn item moved: the list shows from the top.</summary>
-    public void q()
+    public void OnEquipMoved()
     {
         ScrollIndex = 0;
     }
 
     /// <summary>After a bag item moved: the list shows from the top.</summary>
-    public void r()
+    public void OnBagMoved()
     {
         ScrollIndex = 0;
     }
 
     /// <summary>Uses an item from the bag (it is then worn), or takes a worn one off (back to the bag).</summary>
-    public void bt(ItemSlot item, bool use)
+    public void UseItem(ItemSlot item, bool use)
     {
         ItemSlot[] from = use ? BagItems : EquipItems;
         ItemSlot[] to = use ? EquipItems : BagItems;

@@ -12,18 +12,18 @@ public partial class GameScreen : ViewBase, IMessenger
         return true;
     }
 
-    public static void PositionPopup(int a, int b)
+    public static void PositionPopup(int width, int height)
     {
         if (global::GameState.ScreenWidth == 128 || global::GameState.ScreenHeight <= 208)
         {
-            a = 126;
-            b = 160;
+            width = 126;
+            height = 160;
         }
         ViewMode = 0;
-        PopupWidth = a;
-        PopupHeight = b;
-        PopupX = DefaultX - a / 2;
-        PopupY = DefaultY - b / 2;
+        PopupWidth = width;
+        PopupHeight = height;
+        PopupX = DefaultX - width / 2;
+        PopupY = DefaultY - height / 2;
         if (global::GameState.blj && !IsPopupActive && !IsDialogOpen && !IsSoundMuted && !IsDragging && !IsTradeOpen && !IsShopOpen && !IsMailOpen && !IsPaused && !IsCenterLocked)
         {
             if (global::GameState.ScreenHeight <= 240)
@@ -36,8 +36,8 @@ public partial class GameScreen : ViewBase, IMessenger
                 PopupX = ScreenWidth / 2 - PopupWidth / 2;
                 if (IsFollowingTarget && CountdownTicks > 0)
                 {
-                    PopupWidth = a;
-                    PopupX = DefaultX - a / 2;
+                    PopupWidth = width;
+                    PopupX = DefaultX - width / 2;
                 }
             }
         }
@@ -58,35 +58,33 @@ public partial class GameScreen : ViewBase, IMessenger
         global::fy.j();
     }
 
-    public void DrawNameTag(Canvas a, string b, bool c)
+    public void DrawNameTag(Canvas g, string name, bool showArrows)
     {
-        int num = ScreenWidth / 2;
+        int centerX = ScreenWidth / 2;
         var extraValue = (global::GameState.FrameCount % 8 > 3) ? 0 : 2;
-        a.SetColor(global::da.akv);
-        a.FillRoundRect(num - global::Drawing.ap.GetWidth(b) / 2 - 12, PopupY + 4, global::Drawing.ap.GetWidth(b) + 22, 24, 6, 6);
-        if ((ViewMode == 0 || global::GameState.blj) && c)
+        g.SetColor(global::da.akv);
+        g.FillRoundRect(centerX - global::Drawing.ap.GetWidth(name) / 2 - 12, PopupY + 4, global::Drawing.ap.GetWidth(name) + 22, 24, 6, 6);
+        if ((ViewMode == 0 || global::GameState.blj) && showArrows)
         {
-            global::SmallImage.Draw(a, 989, num - global::Drawing.ap.GetWidth(b) / 2 - 15 - 7 - extraValue, PopupY + 16, 2, global::fw.g);
-            global::SmallImage.Draw(a, 989, num + global::Drawing.ap.GetWidth(b) / 2 + 15 + 5 + extraValue, PopupY + 16, 0, global::fw.g);
+            global::SmallImage.Draw(g, 989, centerX - global::Drawing.ap.GetWidth(name) / 2 - 15 - 7 - extraValue, PopupY + 16, 2, global::fw.g);
+            global::SmallImage.Draw(g, 989, centerX + global::Drawing.ap.GetWidth(name) / 2 + 15 + 5 + extraValue, PopupY + 16, 0, global::fw.g);
         }
-        a.SetColor((ViewMode == 0) ? global::da.akx : global::da.akw);
-        a.DrawRoundRect(num - global::Drawing.ap.GetWidth(b) / 2 - 12, PopupY + 4, global::Drawing.ap.GetWidth(b) + 22, 24, 6, 6);
-        global::Drawing.ap.DrawString(a, b, num, PopupY + 9, 2);
+        g.SetColor((ViewMode == 0) ? global::da.akx : global::da.akw);
+        g.DrawRoundRect(centerX - global::Drawing.ap.GetWidth(name) / 2 - 12, PopupY + 4, global::Drawing.ap.GetWidth(name) + 22, 24, 6, 6);
+        global::Drawing.ap.DrawString(g, name, centerX, PopupY + 9, 2);
     }
 
     public static int GetCurrentTaskId()
     {
         TaskInfo taskMaint = global::CharacterInfo.Me().taskMaint;
-        int result;
         if (taskMaint == null)
         {
-            result = -1;
+            return -1;
         }
         else
         {
-            result = TaskIds[global::CharacterInfo.Me().taskMaint.index];
+            return TaskIds[global::CharacterInfo.Me().taskMaint.index];
         }
-        return result;
     }
 
     public static sbyte GetCurrentTaskType()
@@ -112,28 +110,28 @@ public partial class GameScreen : ViewBase, IMessenger
         global::InputDialog.Dismiss();
     }
 
-    public void Report(string a, string b)
+    public void Report(string text, string target)
     {
         global::Tools.Log(global::StringTable.a("\0", 58873));
         if (!IsCenterLocked || global::GameState.blj)
         {
             global::ChatBox.GetInstance().isShow = false;
         }
-        if (b.Equals(global::eg.id))
+        if (target.Equals(global::eg.id))
         {
             if (TargetInfo.playerID == global::CharacterInfo.Me().charID)
             {
                 return;
             }
-            global::NetworkClient.GetInstance().ChatToPlayer(a, TargetInfo.playerID);
+            global::NetworkClient.GetInstance().ChatToPlayer(text, TargetInfo.playerID);
         }
         else
         {
-            if (a.Equals(string.Empty))
+            if (text.Equals(string.Empty))
             {
                 return;
             }
-            global::NetworkClient.GetInstance().ChatToAll(a);
+            global::NetworkClient.GetInstance().ChatToAll(text);
         }
     }
 
@@ -146,33 +144,33 @@ public partial class GameScreen : ViewBase, IMessenger
         }
     }
 
-    public void ShowDialog(string a, string b, string c, string d, string e)
+    public void ShowDialog(string leftCaption, string rightCaption, string data, string title, string text)
     {
         IsOpen = true;
         isLockKey = true;
         ScrollIndex = 0;
         PositionPopup(175, 200);
-        textsTitle = d;
-        texts = global::Drawing.af.SplitToWidth(e, PopupWidth - 30);
+        textsTitle = title;
+        texts = global::Drawing.af.SplitToWidth(text, PopupWidth - 30);
         center = null;
-        left = new ButtonInfo(a, 11068, c);
-        right = new ButtonInfo(b, 11069);
+        left = new ButtonInfo(leftCaption, 11068, data);
+        right = new ButtonInfo(rightCaption, 11069);
     }
 
-    public void ShowDialogWithCode(string a, string b, short c, string d, string e, string f)
+    public void ShowDialogWithCode(string leftCaption, string rightCaption, short code, string data, string title, string text)
     {
         IsOpen = true;
         isLockKey = true;
         ScrollIndex = 0;
         PositionPopup(175, 200);
-        textsTitle = e;
-        texts = global::Drawing.af.SplitToWidth(f, PopupWidth - 30);
+        textsTitle = title;
+        texts = global::Drawing.af.SplitToWidth(text, PopupWidth - 30);
         center = null;
-        ObjectList p = new ObjectList();
-        p.Add(string.Concat(string.Empty, c));
-        p.Add(d);
-        left = new ButtonInfo(a, 11074, p);
-        right = new ButtonInfo(b, 11075);
+        ObjectList values = new ObjectList();
+        values.Add(string.Concat(string.Empty, code));
+        values.Add(data);
+        left = new ButtonInfo(leftCaption, 11074, values);
+        right = new ButtonInfo(rightCaption, 11075);
     }
 
     public void RefreshZoneView()
@@ -181,7 +179,7 @@ public partial class GameScreen : ViewBase, IMessenger
         global::GameState.Panel.Show();
     }
 
-    public void LoadZones(ZoneDataReader a)
+    public void LoadZones(ZoneDataReader message)
     {
         if (global::GameState.Panel.isShowZone)
         {
@@ -189,7 +187,7 @@ public partial class GameScreen : ViewBase, IMessenger
         }
         try
         {
-            zones = new int[a.GetReader().ReadSByte()];
+            zones = new int[message.GetReader().ReadSByte()];
             Points = new int[zones.Length];
             numPlayer = new int[zones.Length];
             maxPlayer = new int[zones.Length];
@@ -200,16 +198,16 @@ public partial class GameScreen : ViewBase, IMessenger
             int i = 0;
             while (i < zones.Length)
             {
-                zones[i] = a.GetReader().ReadSByte();
-                Points[i] = a.GetReader().ReadSByte();
-                numPlayer[i] = a.GetReader().ReadSByte();
-                maxPlayer[i] = a.GetReader().ReadSByte();
-                if (a.GetReader().ReadSByte() == 1)
+                zones[i] = message.GetReader().ReadSByte();
+                Points[i] = message.GetReader().ReadSByte();
+                numPlayer[i] = message.GetReader().ReadSByte();
+                maxPlayer[i] = message.GetReader().ReadSByte();
+                if (message.GetReader().ReadSByte() == 1)
                 {
-                    rankName1[i] = a.GetReader().ReadString();
-                    rank1[i] = a.GetReader().ReadInt32();
-                    rankName2[i] = a.GetReader().ReadString();
-                    rank2[i] = a.GetReader().ReadInt32();
+                    rankName1[i] = message.GetReader().ReadString();
+                    rank1[i] = message.GetReader().ReadInt32();
+                    rankName2[i] = message.GetReader().ReadString();
+                    rank2[i] = message.GetReader().ReadInt32();
                 }
                 i++;
             }
@@ -234,70 +232,70 @@ public partial class GameScreen : ViewBase, IMessenger
 
     void ShowZoneOptions()
     {
-        ObjectList p = new ObjectList();
-        p.Add(new ButtonInfo(global::eg.dg[1], 110381));
-        p.Add(new ButtonInfo(global::eg.dg[2], 110382));
-        p.Add(new ButtonInfo(global::eg.dg[3], 110383));
-        global::GameState.Menu.Show(p, 3);
+        ObjectList options = new ObjectList();
+        options.Add(new ButtonInfo(global::eg.dg[1], 110381));
+        options.Add(new ButtonInfo(global::eg.dg[2], 110382));
+        options.Add(new ButtonInfo(global::eg.dg[3], 110383));
+        global::GameState.Menu.Show(options, 3);
     }
 
-    public void ShowPopup(string a, ButtonInfo b, ButtonInfo c)
+    public void ShowPopup(string text, ButtonInfo left, ButtonInfo right)
     {
         popUpYesNo = new PopupDialog();
-        popUpYesNo.Set(a, b, c);
+        popUpYesNo.Set(text, left, right);
     }
 
-    public void ShowPlayerPopup(int a, int b, string c, sbyte d)
+    public void ShowPlayerPopup(int charId, int b, string text, sbyte type)
     {
-        CharacterInfo ep = this.cr(a);
-        if (ep == null)
+        CharacterInfo character = this.FindPlayer(charId);
+        if (character == null)
         {
             return;
         }
-        if (d == 3)
+        if (type == 3)
         {
-            this.ShowPopup(c, new ButtonInfo(global::eg.ej, 2000, ep), new ButtonInfo(global::eg.du, 2009, ep));
+            this.ShowPopup(text, new ButtonInfo(global::eg.ej, 2000, character), new ButtonInfo(global::eg.du, 2009, character));
         }
-        if (d == 4)
+        if (type == 4)
         {
-            this.ShowPopup(c, new ButtonInfo(global::eg.ej, 2005, ep), new ButtonInfo(global::eg.du, 2009, ep));
+            this.ShowPopup(text, new ButtonInfo(global::eg.ej, 2005, character), new ButtonInfo(global::eg.du, 2009, character));
         }
     }
 
-    public void ShowCharacterMenu(int a)
+    public void ShowCharacterMenu(int charId)
     {
-        CharacterInfo ep = this.cr(a);
-        if (ep != null)
+        CharacterInfo character = this.FindPlayer(charId);
+        if (character != null)
         {
-            this.ShowPopup(ep.cName + global::eg.mf, new ButtonInfo(global::eg.ee, 11114, ep), new ButtonInfo(global::eg.ef, 2009, ep));
+            this.ShowPopup(character.cName + global::eg.mf, new ButtonInfo(global::eg.ee, 11114, character), new ButtonInfo(global::eg.ef, 2009, character));
         }
     }
 
-    public void ApplyFlag(int a, sbyte b)
+    public void ApplyFlag(int charId, sbyte flag)
     {
         if (FlagList.Count() == 0)
         {
-            global::NetworkClient.GetInstance().ee(2, b);
+            global::NetworkClient.GetInstance().ee(2, flag);
             global::Tools.Log(global::StringTable.a("\0", 63058));
             return;
         }
-        if (a == global::CharacterInfo.Me().charID)
+        if (charId == global::CharacterInfo.Me().charID)
         {
             global::Tools.Log(global::StringTable.a("\0", 59187));
-            if (!global::CharacterInfo.Me().SetFlag(b))
+            if (!global::CharacterInfo.Me().SetFlag(flag))
             {
                 global::Tools.Log(global::StringTable.a("\0", 63728));
-                global::NetworkClient.GetInstance().ee(2, b);
+                global::NetworkClient.GetInstance().ee(2, flag);
                 return;
             }
             global::Tools.Log(global::StringTable.a("\0", 60256));
             for (int i = 0; i < FlagList.Count(); i++)
             {
-                FlagInfo var = (FlagInfo)FlagList.ElementAt(i);
-                if (var != null && var.cflag == b)
+                FlagInfo flagInfo = (FlagInfo)FlagList.ElementAt(i);
+                if (flagInfo != null && flagInfo.cflag == flag)
                 {
                     global::Tools.Log(global::StringTable.a("\0", 63667));
-                    global::CharacterInfo.Me().flagImage = var.IDimageFlag;
+                    global::CharacterInfo.Me().flagImage = flagInfo.IDimageFlag;
                 }
             }
             return;
@@ -305,28 +303,28 @@ public partial class GameScreen : ViewBase, IMessenger
         else
         {
             global::Tools.Log(global::StringTable.a("\0", 63015));
-            if (this.cr(a) != null)
+            if (this.FindPlayer(charId) != null)
             {
-                if (this.cr(a).SetFlag(b))
+                if (this.FindPlayer(charId).SetFlag(flag))
                 {
                     global::Tools.Log(global::StringTable.a("\0", 60256));
                     for (int i = 0; i < FlagList.Count(); i++)
                     {
-                        FlagInfo var = (FlagInfo)FlagList.ElementAt(i);
-                        if (var != null && var.cflag == b)
+                        FlagInfo flagInfo = (FlagInfo)FlagList.ElementAt(i);
+                        if (flagInfo != null && flagInfo.cflag == flag)
                         {
                             global::Tools.Log(global::StringTable.a("\0", 63667));
-                            this.cr(a).flagImage = var.IDimageFlag;
+                            this.FindPlayer(charId).flagImage = flagInfo.IDimageFlag;
                         }
                     }
                     return;
                 }
                 else
                 {
-                    if (!this.cr(a).SetFlag(b))
+                    if (!this.FindPlayer(charId).SetFlag(flag))
                     {
                         global::Tools.Log(global::StringTable.a("\0", 63728));
-                        global::NetworkClient.GetInstance().ee(2, b);
+                        global::NetworkClient.GetInstance().ee(2, flag);
                         return;
                     }
                 }
@@ -334,22 +332,22 @@ public partial class GameScreen : ViewBase, IMessenger
         }
     }
 
-    public void OnButtonClicked(int a, object obj)
+    public void OnButtonClicked(int action, object obj)
     {
-        global::Logger.Info(global::StringTable.a("\0", 63604) + a);
-        switch (a)
+        global::Logger.Info(global::StringTable.a("\0", 63604) + action);
+        switch (action)
         {
             case 2000:
             {
                 this.popUpYesNo = null;
                 global::GameState.CloseDialog();
-                CharacterInfo ep = (CharacterInfo)obj;
-                if (ep == null)
+                CharacterInfo character = (CharacterInfo)obj;
+                if (character == null)
                 {
                     global::NetworkClient.GetInstance().cq(1, 3, -1);
                     return;
                 }
-                global::NetworkClient.GetInstance().cq(1, 3, ((CharacterInfo)obj).charID);
+                global::NetworkClient.GetInstance().cq(1, 3, character.charID);
                 global::NetworkClient.GetInstance().au();
                 return;
             }
@@ -375,13 +373,13 @@ public partial class GameScreen : ViewBase, IMessenger
             {
                 global::GameState.CloseDialog();
                 this.popUpYesNo = null;
-                CharacterInfo ep2 = (CharacterInfo)obj;
-                if (ep2 == null)
+                CharacterInfo character = (CharacterInfo)obj;
+                if (character == null)
                 {
                     global::NetworkClient.GetInstance().cq(1, 4, -1);
                     return;
                 }
-                global::NetworkClient.GetInstance().cq(1, 4, ((CharacterInfo)obj).charID);
+                global::NetworkClient.GetInstance().cq(1, 4, character.charID);
                 return;
             }
             case 2006:
@@ -410,7 +408,7 @@ public partial class GameScreen : ViewBase, IMessenger
                 global::WaitingSign.Show();
                 if (global::GameState.Panel.vPlayerMenu.Count() <= 0)
                 {
-                    this.am(global::CharacterInfo.Me().charFocus);
+                    this.FillPlayerMenu(global::CharacterInfo.Me().charFocus);
                 }
                 global::GameState.Panel.SetPlayer(global::CharacterInfo.Me().charFocus);
                 global::GameState.Panel.Show();
@@ -420,16 +418,16 @@ public partial class GameScreen : ViewBase, IMessenger
             }
             case 11112:
             {
-                CharacterInfo ep3 = (CharacterInfo)obj;
-                global::NetworkClient.GetInstance().o(1, ep3.charID);
+                CharacterInfo character = (CharacterInfo)obj;
+                global::NetworkClient.GetInstance().o(1, character.charID);
                 return;
             }
             case 11113:
             {
-                CharacterInfo ep4 = (CharacterInfo)obj;
-                if (ep4 != null)
+                CharacterInfo character = (CharacterInfo)obj;
+                if (character != null)
                 {
-                    global::NetworkClient.GetInstance().h(0, ep4.charID, -1, -1);
+                    global::NetworkClient.GetInstance().h(0, character.charID, -1, -1);
                     return;
                 }
                 return;
@@ -438,12 +436,12 @@ public partial class GameScreen : ViewBase, IMessenger
             {
                 this.popUpYesNo = null;
                 global::GameState.CloseDialog();
-                CharacterInfo ep5 = (CharacterInfo)obj;
-                if (ep5 == null)
+                CharacterInfo character = (CharacterInfo)obj;
+                if (character == null)
                 {
                     return;
                 }
-                global::NetworkClient.GetInstance().h(1, ep5.charID, -1, -1);
+                global::NetworkClient.GetInstance().h(1, character.charID, -1, -1);
                 return;
             }
             case 11115:
@@ -458,9 +456,9 @@ public partial class GameScreen : ViewBase, IMessenger
             }
             case 11120:
             {
-                object[] array = (object[])obj;
-                ItemSlot item = (ItemSlot)array[0];
-                int num = int.Parse((string)array[1]);
+                object[] args = (object[])obj;
+                ItemSlot item = (ItemSlot)args[0];
+                int index = int.Parse((string)args[1]);
                 for (int i = 0; i < EquipItems.Length; i++)
                 {
                     if (EquipItems[i] == item)
@@ -468,24 +466,24 @@ public partial class GameScreen : ViewBase, IMessenger
                         EquipItems[i] = null;
                     }
                 }
-                EquipItems[num] = item;
-                this.q();
+                EquipItems[index] = item;
+                this.OnEquipMoved();
                 return;
             }
             case 11121:
             {
-                object[] array2 = (object[])obj;
-                ItemSlot item2 = (ItemSlot)array2[0];
-                int num2 = int.Parse((string)array2[1]);
+                object[] args = (object[])obj;
+                ItemSlot item = (ItemSlot)args[0];
+                int index = int.Parse((string)args[1]);
                 for (int j = 0; j < BagItems.Length; j++)
                 {
-                    if (BagItems[j] == item2)
+                    if (BagItems[j] == item)
                     {
                         BagItems[j] = null;
                     }
                 }
-                BagItems[num2] = item2;
-                this.r();
+                BagItems[index] = item;
+                this.OnBagMoved();
                 return;
             }
             case 12000:
@@ -508,22 +506,22 @@ public partial class GameScreen : ViewBase, IMessenger
             }
             case 12003:
             {
-                ClanInfo clan2 = (ClanInfo)obj;
+                ClanInfo clan = (ClanInfo)obj;
                 global::GameState.CloseDialog();
-                global::NetworkClient.GetInstance().ac(2, -1, clan2.clanID, clan2.code);
+                global::NetworkClient.GetInstance().ac(2, -1, clan.clanID, clan.code);
                 this.popUpYesNo = null;
                 return;
             }
             case 12004:
             {
-                ItemSlot item3 = (ItemSlot)obj;
-                this.bt(item3, true);
+                ItemSlot item = (ItemSlot)obj;
+                this.UseItem(item, true);
                 global::CharacterInfo.Me().ac();
                 return;
             }
             default:
             {
-                switch (a)
+                switch (action)
                 {
                     case 11000:
                     {
@@ -542,7 +540,7 @@ public partial class GameScreen : ViewBase, IMessenger
                     }
                     default:
                     {
-                        switch (a)
+                        switch (action)
                         {
                             case 1:
                             {
@@ -558,23 +556,23 @@ public partial class GameScreen : ViewBase, IMessenger
                             {
                                 global::az.r.Clear();
                                 global::az.p.Clear();
-                                NpcInfo cx = (NpcInfo)obj;
-                                if (cx.idItem == 0)
+                                NpcInfo npc = (NpcInfo)obj;
+                                if (npc.idItem == 0)
                                 {
-                                    global::NetworkClient.GetInstance().bj((short)cx.template.npcTemplateId, (sbyte)global::GameState.Menu.menuSelectedItem);
+                                    global::NetworkClient.GetInstance().bj((short)npc.template.npcTemplateId, (sbyte)global::GameState.Menu.menuSelectedItem);
                                     return;
                                 }
                                 if (global::GameState.Menu.menuSelectedItem == 0)
                                 {
-                                    global::NetworkClient.GetInstance().bz(cx.idItem);
+                                    global::NetworkClient.GetInstance().bz(npc.idItem);
                                     return;
                                 }
                                 return;
                             }
                             case 11059:
                             {
-                                ItemSlot item4 = EquipItems[this.jy];
-                                this.bt(item4, false);
+                                ItemSlot item = EquipItems[this.SelectedEquipIndex];
+                                this.UseItem(item, false);
                                 this.center = null;
                                 return;
                             }
@@ -649,22 +647,22 @@ public partial class GameScreen : ViewBase, IMessenger
         {
             return;
         }
-        int num = global::GameState.ScreenWidth - 45;
-        ld = num;
-        le = global::GameState.ScreenHeight - 45;
-        lh = num;
-        li = le - 45;
+        int buttonX = global::GameState.ScreenWidth - 45;
+        KeyButtonX = buttonX;
+        KeyButtonY = global::GameState.ScreenHeight - 45;
+        ActionButtonX = buttonX;
+        ActionButtonY = KeyButtonY - 45;
         if (GamePad.isLargeGamePad)
         {
             ZoneWidth = GamePad.wZone - 20;
             LayoutOffset = 35;
-            ButtonLeft = ld - 45;
+            ButtonLeft = KeyButtonX - 45;
         }
         else
         {
             if (GamePad.isMediumGamePad)
             {
-                ButtonLeft = ld - 45;
+                ButtonLeft = KeyButtonX - 45;
             }
         }
     }
@@ -679,7 +677,7 @@ public partial class GameScreen : ViewBase, IMessenger
         {
             return;
         }
-        if (global::GameState.IsPointerHeldIn(ld, le, 40, 40))
+        if (global::GameState.IsPointerHeldIn(KeyButtonX, KeyButtonY, 40, 40))
         {
             global::ViewBase.PressedKey = 5;
             if (global::GameState.IsPointerReleased)
@@ -689,7 +687,7 @@ public partial class GameScreen : ViewBase, IMessenger
             }
         }
         GamePad.Update();
-        if (!global::GameState.IsPointerHeldIn(lh, li, 34, 34))
+        if (!global::GameState.IsPointerHeldIn(ActionButtonX, ActionButtonY, 34, 34))
         {
             return;
         }
@@ -703,7 +701,7 @@ public partial class GameScreen : ViewBase, IMessenger
         }
     }
 
-    private void DrawGamePad(Canvas a)
+    private void DrawGamePad(Canvas g)
     {
         if (GamePadMode == 0)
         {
@@ -713,26 +711,21 @@ public partial class GameScreen : ViewBase, IMessenger
         {
             return;
         }
-        Canvas canvas = a;
-        SpriteImage image = ((global::ViewBase.PressedKey != 5 && global::ViewBase.LastPressedKey != 5) ? ActiveImage : InactiveImage);
-        int x = ld + 20;
-        int y = le + 20;
-        int anchor = global::Canvas.HCenter | global::Canvas.VCenter;
-        canvas.DrawImage(image, x, y, anchor);
-        GamePad.Draw(a);
-        a.DrawImage((global::ViewBase.PressedKey != 13) ? BaseImage : AltImage, lh + 20, li + 20, global::Canvas.HCenter | global::Canvas.VCenter);
+        g.DrawImage((global::ViewBase.PressedKey != 5 && global::ViewBase.LastPressedKey != 5) ? ActiveImage : InactiveImage, KeyButtonX + 20, KeyButtonY + 20, global::Canvas.HCenter | global::Canvas.VCenter);
+        GamePad.Draw(g);
+        g.DrawImage((global::ViewBase.PressedKey != 13) ? BaseImage : AltImage, ActionButtonX + 20, ActionButtonY + 20, global::Canvas.HCenter | global::Canvas.VCenter);
     }
 
-    public void InitWordMoves(string a, string b)
+    public void InitWordMoves(string word, string b)
     {
-        this.winnumber = new int[a.Length];
-        this.randomNumber = new int[a.Length];
-        this.tMove = new int[a.Length];
-        this.moveCount = new int[a.Length];
-        this.delayMove = new int[a.Length];
-        for (int i = 0; i < a.Length; i++)
+        this.winnumber = new int[word.Length];
+        this.randomNumber = new int[word.Length];
+        this.tMove = new int[word.Length];
+        this.moveCount = new int[word.Length];
+        this.delayMove = new int[word.Length];
+        for (int i = 0; i < word.Length; i++)
         {
-            this.winnumber[i] = (short)a[i];
+            this.winnumber[i] = (short)word[i];
             this.randomNumber[i] = global::Tools.Random(0, 11);
             this.tMove[i] = 1;
             this.delayMove[i] = 0;
@@ -743,30 +736,30 @@ public partial class GameScreen : ViewBase, IMessenger
         GameScreen.LastUpdateTime = (GameScreen.PreviousUpdateTime = global::Utility.GetUnixTimeMillis());
     }
 
-    public void ShowChatMessage(string a)
+    public void ShowChatMessage(string text)
     {
-        if (!this.ou)
+        if (!this.isChatScrolling)
         {
-            this.ot = global::Drawing.adv.GetWidth(a);
-            this.os = global::GameState.ScreenWidth;
-            this.ou = true;
+            this.chatWidth = global::Drawing.adv.GetWidth(text);
+            this.chatX = global::GameState.ScreenWidth;
+            this.isChatScrolling = true;
         }
-        if (a.StartsWith(global::StringTable.a("\0", 58092), StringComparison.Ordinal))
+        if (text.StartsWith(global::StringTable.a("\0", 58092), StringComparison.Ordinal))
         {
-            a = a.Substring(1);
+            text = text.Substring(1);
             this.isFireWorks = true;
         }
-        ChatLog.Add(a);
+        ChatLog.Add(text);
     }
 
     public void ClearChat()
     {
         ChatLog.Clear();
-        this.os = global::GameState.ScreenWidth;
-        this.ou = false;
+        this.chatX = global::GameState.ScreenWidth;
+        this.isChatScrolling = false;
     }
 
-    public void DrawChatLog(Canvas a)
+    public void DrawChatLog(Canvas g)
     {
         if (ChatLog.Count() == 0)
         {
@@ -776,41 +769,36 @@ public partial class GameScreen : ViewBase, IMessenger
         {
             return;
         }
-        Canvas canvas = a;
-        int x = 0;
-        int y = global::GameState.ScreenHeight - 13;
-        int w = global::GameState.ScreenWidth;
-        int h = 15;
-        canvas.SetClip(x, y, w, h);
-        a.FillRect(0, global::GameState.ScreenHeight - 13, global::GameState.ScreenWidth, 15, 0, 90);
+        g.SetClip(0, global::GameState.ScreenHeight - 13, global::GameState.ScreenWidth, 15);
+        g.FillRect(0, global::GameState.ScreenHeight - 13, global::GameState.ScreenWidth, 15, 0, 90);
         string text = (string)ChatLog.ElementAt(0);
-        global::Drawing.adu.l(a, text, this.os, global::GameState.ScreenHeight - 13, 0, global::Drawing.aa);
+        global::Drawing.adu.l(g, text, this.chatX, global::GameState.ScreenHeight - 13, 0, global::Drawing.aa);
     }
 
     public void UpdateFireworks()
     {
-        if (this.ou)
+        if (this.isChatScrolling)
         {
-            this.os -= 2;
-            if (this.os < -this.ot)
+            this.chatX -= 2;
+            if (this.chatX < -this.chatWidth)
             {
-                this.os = global::GameState.ScreenWidth;
+                this.chatX = global::GameState.ScreenWidth;
                 ChatLog.RemoveAt(0);
                 if (ChatLog.Count() == 0)
                 {
                     this.isFireWorks = false;
-                    this.ou = false;
+                    this.isChatScrolling = false;
                     return;
                 }
-                this.ot = global::Drawing.adt.GetWidth((string)ChatLog.ElementAt(0));
+                this.chatWidth = global::Drawing.adt.GetWidth((string)ChatLog.ElementAt(0));
             }
         }
     }
 
-    public void SetFilteredText(string a)
+    public void SetFilteredText(string text)
     {
-        oy = a;
-        bad = global::Drawing.af.q(oy, 500);
+        filteredText = text;
+        filteredLines = global::Drawing.af.q(filteredText, 500);
     }
 
     public static void PlaySound()
@@ -818,14 +806,13 @@ public partial class GameScreen : ViewBase, IMessenger
         global::Assets.PlaySound(global::Assets.ahx, 10, false);
     }
 
-    public static void ShowAvatarMessage(string a)
+    public static void ShowAvatarMessage(string text)
     {
         global::GameState.CloseDialog();
-        int num = 1139;
-        NpcInfo cx = new NpcInfo(-1, 0, 0, 0, 0, 0);
-        cx.avatar = num;
-        global::MessageDialog.Show(a, 100000, cx);
-        global::MessageDialog.current.cmdMsg1 = new ButtonInfo(global::eg.du, (IIndexedSetter)global::MessageDialog.current, 1001, null);
+        NpcInfo npc = new NpcInfo(-1, 0, 0, 0, 0, 0);
+        npc.avatar = 1139;
+        global::MessageDialog.Show(text, 100000, npc);
+        global::MessageDialog.current.cmdMsg1 = new ButtonInfo(global::eg.du, global::MessageDialog.current, 1001, null);
         global::MessageDialog.current.cmdMsg1.x = global::GameState.ScreenWidth / 2 - 35;
         global::MessageDialog.current.cmdMsg1.y = global::GameState.ScreenHeight - 35;
     }

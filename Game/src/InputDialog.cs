@@ -12,9 +12,9 @@ public class InputDialog
     public static void Show(string message, int mode, string text, ButtonInfo onDone)
     {
         InputDialog.callback = onDone;
-        Stage stage = (mode == 0 || mode == 2) ? Stage.First : Stage.Second;
+        Stage stage = (mode == 0 || mode == InputDialog.ModeNumeric) ? Stage.First : Stage.Second;
         AlertView.xa = false;
-        InputDialog.alertView = AlertView.Create(text, stage, false, false, mode == 2, false, message);
+        InputDialog.alertView = AlertView.Create(text, stage, false, false, mode == InputDialog.ModeNumeric, false, message);
     }
 
     public static void Dismiss()
@@ -28,12 +28,12 @@ public class InputDialog
                 if (InputDialog.callback != null)
                     InputDialog.callback.Perform(InputDialog.alertView.text);
                 InputDialog.alertView.text = string.Empty;
-                InputDialog.alertView = (AlertView) null;
+                InputDialog.alertView = null;
             }
         }
         catch (Exception ex)
         {
-            InputDialog.alertView = (AlertView) null;
+            InputDialog.alertView = null;
             Logger.Error(ex.ToString());
         }
     }

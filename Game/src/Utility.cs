@@ -58,21 +58,21 @@ public class Utility
 
     public static void CopyBytes(sbyte[] source, int sourceIndex, sbyte[] destination, int destinationIndex, int length)
     {
-        Array.Copy((Array) source, sourceIndex, (Array) destination, destinationIndex, length);
+        Array.Copy(source, sourceIndex, destination, destinationIndex, length);
     }
 
     public static void ExpandBuffer(sbyte[] source, int sourceIndex, ref sbyte[] destination, int insertIndex, int length)
     {
         if (source == null || destination == null || sourceIndex + length > source.Length)
             return;
-        sbyte[] numArray = new sbyte[destination.Length + length];
+        sbyte[] expanded = new sbyte[destination.Length + length];
         for (int index = 0; index < insertIndex; ++index)
-            numArray[index] = destination[index];
+            expanded[index] = destination[index];
         for (int index = insertIndex; index < insertIndex + length; ++index)
-            numArray[index] = source[sourceIndex + index - insertIndex];
-        for (int index = insertIndex + length; index < numArray.Length; ++index)
-            numArray[index] = destination[index - length];
-        destination = numArray;
+            expanded[index] = source[sourceIndex + index - insertIndex];
+        for (int index = insertIndex + length; index < expanded.Length; ++index)
+            expanded[index] = destination[index - length];
+        destination = expanded;
     }
 
     public static long GetUnixTimeMillis()
@@ -89,10 +89,10 @@ public class Utility
 
     public static sbyte[] ToSByteArray(byte[] bytes)
     {
-        sbyte[] numArray = new sbyte[bytes.Length];
+        sbyte[] result = new sbyte[bytes.Length];
         for (int index = 0; index < bytes.Length; ++index)
-            numArray[index] = (sbyte) bytes[index];
-        return numArray;
+            result[index] = (sbyte) bytes[index];
+        return result;
     }
 
     public static sbyte[] StringToSByteArray(string text)
@@ -102,23 +102,23 @@ public class Utility
 
     public static byte[] ToByteArray(sbyte[] bytes)
     {
-        byte[] numArray = new byte[bytes.Length];
+        byte[] result = new byte[bytes.Length];
         for (int index = 0; index < bytes.Length; ++index)
         {
-            if ((int) bytes[index] <= 0)
-                numArray[index] = (byte) ((int) bytes[index] + 256);
+            if (bytes[index] <= 0)
+                result[index] = (byte) (bytes[index] + 256);
             else
-                numArray[index] = (byte) bytes[index];
+                result[index] = (byte) bytes[index];
         }
-        return numArray;
+        return result;
     }
 
     public static char[] ToCharArray(sbyte[] bytes)
     {
-        char[] chArray = new char[bytes.Length];
+        char[] result = new char[bytes.Length];
         for (int index = 0; index < bytes.Length; ++index)
-            chArray[index] = (char) bytes[index];
-        return chArray;
+            result[index] = (char) bytes[index];
+        return result;
     }
 
     public static int GetCurrentHour()
@@ -167,30 +167,30 @@ public class Utility
     {
         for (int index = 0; index < 5; ++index)
         {
-            if (GameScreen.lw[index] != -1 && GameState.IsOnScreen(GameScreen.lr[index], GameScreen.ls[index]))
+            if (GameScreen.lw[index] != -1 && GameState.IsOnScreen(GameScreen.EntityX[index], GameScreen.EntityY[index]))
             {
-                if (GameScreen.lx[index] == Drawing.acy)
-                    Drawing.av.i(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx);
-                else if (GameScreen.lx[index] == Drawing.acz)
-                    Drawing.ax.i(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx);
-                else if (GameScreen.lx[index] == Drawing.ada)
-                    Drawing.ay.i(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx);
-                else if (GameScreen.lx[index] == Drawing.adb)
-                    Drawing.ax.DrawStringWithBorder(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
-                else if (GameScreen.lx[index] == Drawing.adh)
-                    Drawing.ay.DrawStringWithBorder(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
-                else if (GameScreen.lx[index] == Drawing.adc)
-                    Drawing.aw.DrawStringWithBorder(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.ak);
-                else if (GameScreen.lx[index] == Drawing.ade)
-                    Drawing.az.i(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx);
-                else if (GameScreen.lx[index] == Drawing.adf)
-                    Drawing.ax.DrawStringWithBorder(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
-                else if (GameScreen.lx[index] == Drawing.adg)
-                    Drawing.aw.DrawStringWithBorder(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
-                else if (GameScreen.lx[index] == Drawing.adi)
-                    Drawing.av.DrawStringWithBorder(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
-                else if (GameScreen.lx[index] == Drawing.adj)
-                    Drawing.ba.DrawStringWithBorder(canvas, GameScreen.lq[index], GameScreen.lr[index], GameScreen.ls[index], Drawing.acx, Drawing.bb);
+                if (GameScreen.EntityStyles[index] == Drawing.acy)
+                    Drawing.av.i(canvas, GameScreen.EntityTexts[index], GameScreen.EntityX[index], GameScreen.EntityY[index], Drawing.acx);
+                else if (GameScreen.EntityStyles[index] == Drawing.acz)
+                    Drawing.ax.i(canvas, GameScreen.EntityTexts[index], GameScreen.EntityX[index], GameScreen.EntityY[index], Drawing.acx);
+                else if (GameScreen.EntityStyles[index] == Drawing.ada)
+                    Drawing.ay.i(canvas, GameScreen.EntityTexts[index], GameScreen.EntityX[index], GameScreen.EntityY[index], Drawing.acx);
+                else if (GameScreen.EntityStyles[index] == Drawing.adb)
+                    Drawing.ax.DrawStringWithBorder(canvas, GameScreen.EntityTexts[index], GameScreen.EntityX[index], GameScreen.EntityY[index], Drawing.acx, Drawing.bb);
+                else if (GameScreen.EntityStyles[index] == Drawing.adh)
+                    Drawing.ay.DrawStringWithBorder(canvas, GameScreen.EntityTexts[index], GameScreen.EntityX[index], GameScreen.EntityY[index], Drawing.acx, Drawing.bb);
+                else if (GameScreen.EntityStyles[index] == Drawing.adc)
+                    Drawing.aw.DrawStringWithBorder(canvas, GameScreen.EntityTexts[index], GameScreen.EntityX[index], GameScreen.EntityY[index], Drawing.acx, Drawing.ak);
+                else if (GameScreen.EntityStyles[index] == Drawing.ade)
+                    Drawing.az.i(canvas, GameScreen.EntityTexts[index], GameScreen.EntityX[index], GameScreen.EntityY[index], Drawing.acx);
+                else if (GameScreen.EntityStyles[index] == Drawing.adf)
+                    Drawing.ax.DrawStringWithBorder(canvas, GameScreen.EntityTexts[index], GameScreen.EntityX[index], GameScreen.EntityY[index], Drawing.acx, Drawing.bb);
+                else if (GameScreen.EntityStyles[index] == Drawing.adg)
+                    Drawing.aw.DrawStringWithBorder(canvas, GameScreen.EntityTexts[index], GameScreen.EntityX[index], GameScreen.EntityY[index], Drawing.acx, Drawing.bb);
+                else if (GameScreen.EntityStyles[index] == Drawing.adi)
+                    Drawing.av.DrawStringWithBorder(canvas, GameScreen.EntityTexts[index], GameScreen.EntityX[index], GameScreen.EntityY[index], Drawing.acx, Drawing.bb);
+                else if (GameScreen.EntityStyles[index] == Drawing.adj)
+                    Drawing.ba.DrawStringWithBorder(canvas, GameScreen.EntityTexts[index], GameScreen.EntityX[index], GameScreen.EntityY[index], Drawing.acx, Drawing.bb);
             }
         }
     }
@@ -201,14 +201,14 @@ public class Utility
 
     public static Animation LoadAnimation(string name)
     {
-        Animation animation = (Animation) null;
+        Animation animation = null;
         SpriteSheet sheet = Assets.LoadSheet(name, Assets.ahx);
         if (sheet.img != null)
         {
-            int length = sheet.img.GetHeight() / sheet.nFrame;
-            if (length < 1)
-                length = 1;
-            animation = new Animation(sheet.img, sheet.img.GetWidth(), length);
+            int frameHeight = sheet.img.GetHeight() / sheet.nFrame;
+            if (frameHeight < 1)
+                frameHeight = 1;
+            animation = new Animation(sheet.img, sheet.img.GetWidth(), frameHeight);
         }
         return animation;
     }
