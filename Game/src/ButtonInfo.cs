@@ -14,16 +14,16 @@ public class ButtonInfo
     {
     }
 
-    public ButtonInfo(string caption, int action, object p) : this(caption, null, action, p)
+    public ButtonInfo(string caption, int action, object data) : this(caption, null, action, data)
     {
     }
 
-    public ButtonInfo(string caption, IIndexedSetter listener, int action, object p)
+    public ButtonInfo(string caption, IIndexedSetter listener, int action, object data)
     {
         this.caption = caption;
         this.listener = listener;
         this.action = action;
-        this.data = p;
+        this.data = data;
     }
 
     /// <summary>Performs the action with a typed value, beside the button's own object when it has one.</summary>
